@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+using System.Numerics;
+
+
+namespace pref6.CardGame
+{
+    public partial class Program
+    {
+        public static void MouseUp(int x,int y,int mb)
+        {
+            
+        }
+    }
+}
