@@ -7,6 +7,8 @@ namespace pref6.CardGame
 {
     public sealed partial class FourByteBlock : IEnumerable, IEnumerable<sbyte>
     {
+        public sbyte[] NullBasedArray;
+
         public FourByteBlock()
         {
             NullBasedArray = new sbyte[4];

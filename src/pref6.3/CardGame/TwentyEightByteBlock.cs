@@ -7,6 +7,8 @@ namespace pref6.CardGame
 {
     public sealed partial class TwentyEightByteBlock : IEnumerable, IEnumerable<sbyte>
     {
+        public sbyte[] NullBasedArray;
+
         public TwentyEightByteBlock()
         {
             NullBasedArray = new sbyte[28];

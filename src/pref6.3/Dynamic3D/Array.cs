@@ -8,6 +8,7 @@ namespace pref6.CardGame
 {
 public sealed partial class SByteVector2 : IEnumerable, IEnumerable<sbyte>
 {
+   public sbyte[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -47,6 +48,7 @@ namespace pref6.CardGame
 {
 public sealed partial class SByteVector30 : IEnumerable, IEnumerable<sbyte>
 {
+   public sbyte[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -86,6 +88,7 @@ namespace pref6.CardGame
 {
 public sealed partial class SByteRow2 : IEnumerable, IEnumerable<sbyte>
 {
+   public sbyte[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -125,6 +128,7 @@ namespace pref6.CardGame
 {
 public sealed partial class SByteRowGrid30 : IEnumerable, IEnumerable<SByteRow2[]>
 {
+   public SByteRow2[][] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -164,6 +168,7 @@ namespace pref6.CardGame
 {
 public sealed partial class IntVector40 : IEnumerable, IEnumerable<int>
 {
+   public int[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -203,6 +208,7 @@ namespace pref6.CardGame
 {
 public sealed partial class SByteVector28 : IEnumerable, IEnumerable<sbyte>
 {
+   public sbyte[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -242,6 +248,7 @@ namespace pref6.CardGame
 {
 public sealed partial class BoolRows30 : IEnumerable, IEnumerable<bool[]>
 {
+   public bool[][] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -281,6 +288,7 @@ namespace pref6.CardGame
 {
 public sealed partial class BoolRowSet30 : IEnumerable, IEnumerable<bool[]>
 {
+   public bool[][] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -320,6 +328,7 @@ namespace pref6.CardGame
 {
 public sealed partial class BoolVector4 : IEnumerable, IEnumerable<bool>
 {
+   public bool[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -333,7 +342,7 @@ public sealed partial class BoolVector4 : IEnumerable, IEnumerable<bool>
       return a;
     }
 
-   [IndexerName("index")] internal bool this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
+   [IndexerName("index")] internal bool this[int param] { get => this.NullBasedArray[param - 1]; set => this.NullBasedArray[param - 1] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -359,6 +368,7 @@ namespace pref6.CardGame
 {
 public sealed partial class RoundRectVector4 : IEnumerable, IEnumerable<ABCObjects.RoundRectABC>
 {
+   public ABCObjects.RoundRectABC[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -398,6 +408,7 @@ namespace pref6.CardGame
 {
 public sealed partial class BoolFlags4 : IEnumerable, IEnumerable<bool>
 {
+   public bool[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -437,6 +448,7 @@ namespace pref6.CardGame
 {
 public sealed partial class SByteVector4 : IEnumerable, IEnumerable<sbyte>
 {
+   public sbyte[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -476,6 +488,7 @@ namespace pref6.CardGame
 {
 public sealed partial class BoolVector8 : IEnumerable, IEnumerable<bool>
 {
+   public bool[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -489,7 +502,7 @@ public sealed partial class BoolVector8 : IEnumerable, IEnumerable<bool>
       return a;
     }
 
-   [IndexerName("index")] internal bool this[int param] { get => this.NullBasedArray[param - 1]; set => this.NullBasedArray[param - 1] = value; }
+   [IndexerName("index")] internal bool this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -515,6 +528,7 @@ namespace pref6.CardGame
 {
 public sealed partial class RectangleVector3 : IEnumerable, IEnumerable<ABCObjects.RectangleABC>
 {
+   public ABCObjects.RectangleABC[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -554,6 +568,7 @@ namespace pref6.CardGame
 {
 public sealed partial class RectangleVector2 : IEnumerable, IEnumerable<ABCObjects.RectangleABC>
 {
+   public ABCObjects.RectangleABC[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -593,6 +608,7 @@ namespace pref6.CardGame
 {
 public sealed partial class RectangleVector5 : IEnumerable, IEnumerable<ABCObjects.RectangleABC>
 {
+   public ABCObjects.RectangleABC[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -632,6 +648,7 @@ namespace pref6.CardGame
 {
 public sealed partial class RectangleVector8 : IEnumerable, IEnumerable<ABCObjects.RectangleABC>
 {
+   public ABCObjects.RectangleABC[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -671,6 +688,7 @@ namespace pref6.CardGame
 {
 public sealed partial class RectangleVector6 : IEnumerable, IEnumerable<ABCObjects.RectangleABC>
 {
+   public ABCObjects.RectangleABC[] NullBasedArray;
    private void Set_Null()
    {
    }
@@ -710,6 +728,7 @@ namespace pref6.CardGame
 {
 public sealed partial class PolygonVector4 : IEnumerable, IEnumerable<ABCObjects.RegularPolygonABC>
 {
+   public ABCObjects.RegularPolygonABC[] NullBasedArray;
    private void Set_Null()
    {
    }
