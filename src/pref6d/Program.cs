@@ -18,7 +18,7 @@ public static void MouseDown(int x,int y,int mb){
         for(int j = 1; j <= 4; j++){
           if (Karta[k].NullBasedArray[j-1].Color == Color.Yellow)
             for(int jj = 0; jj <= 3; jj++){             
-              if (moveofkarta.NullBasedArray[jj-0]){
+              if (moveofkarta.NullBasedArray[jj-0] && movearrow.NullBasedArray[jj].Visible){
                 if ((KartaCoords[k].NullBasedArray[j-1] > 0) && (KartaCoords[k].NullBasedArray[j-1] < 8)) {                  
                   numberofkarta.NullBasedArray[KartaCoords[k].NullBasedArray[j-1] - 1] -= 1;
                   a = 0;
@@ -298,7 +298,7 @@ public static void MouseDown(int x,int y,int mb){
       }
       if (miserYesbool)
       {
-        Koz_temp = TrumpSuit;
+        if (!Miser) Koz_temp = TrumpSuit;
         TrumpSuit = 0;
         Miser = true;
         MiserYesNoText.Text = "да";

@@ -29,6 +29,7 @@ public sealed partial class SByteVector2 : IEnumerable, IEnumerable<sbyte>
    IEnumerator<sbyte> IEnumerable<sbyte>.GetEnumerator() => ((IEnumerable<sbyte>) this.NullBasedArray).GetEnumerator();
    public static bool operator ==(SByteVector2 a, SByteVector2 b)
    {
+      if (ReferenceEquals(b, null)) return ReferenceEquals(a, null);
       for (int i = 0; i < 2; i++)
         if (a.NullBasedArray[i] != b.NullBasedArray[i])
           return false;
@@ -109,6 +110,7 @@ public sealed partial class SByteRow2 : IEnumerable, IEnumerable<sbyte>
    IEnumerator<sbyte> IEnumerable<sbyte>.GetEnumerator() => ((IEnumerable<sbyte>) this.NullBasedArray).GetEnumerator();
    public static bool operator ==(SByteRow2 a, SByteRow2 b)
    {
+      if (ReferenceEquals(b, null)) return ReferenceEquals(a, null);
       for (int i = 0; i < 2; i++)
         if (a.NullBasedArray[i] != b.NullBasedArray[i])
           return false;
@@ -342,7 +344,7 @@ public sealed partial class BoolVector4 : IEnumerable, IEnumerable<bool>
       return a;
     }
 
-   [IndexerName("index")] internal bool this[int param] { get => this.NullBasedArray[param - 1]; set => this.NullBasedArray[param - 1] = value; }
+   [IndexerName("index")] internal bool this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -542,7 +544,7 @@ public sealed partial class RectangleVector3 : IEnumerable, IEnumerable<ABCObjec
       return a;
     }
 
-   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 1]; set => this.NullBasedArray[param - 1] = value; }
+   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -582,7 +584,7 @@ public sealed partial class RectangleVector2 : IEnumerable, IEnumerable<ABCObjec
       return a;
     }
 
-   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 1]; set => this.NullBasedArray[param - 1] = value; }
+   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -622,7 +624,7 @@ public sealed partial class RectangleVector5 : IEnumerable, IEnumerable<ABCObjec
       return a;
     }
 
-   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 1]; set => this.NullBasedArray[param - 1] = value; }
+   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -662,7 +664,7 @@ public sealed partial class RectangleVector8 : IEnumerable, IEnumerable<ABCObjec
       return a;
     }
 
-   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 1]; set => this.NullBasedArray[param - 1] = value; }
+   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
