@@ -108,6 +108,9 @@ namespace pref6.CardGame
           Array.Resize(ref table, 2000001);
           for (int k = 0; k <= 2000000; ++k)
             table[k] = new sbyte [0];
+          Random rnd = new Random();
+          for (int k = 0; k <= 39; ++k)
+            arr.NullBasedArray[k] = rnd.Next();
           Reserve = new sbyte [4];
           strmas = new sbyte [4][];
 
