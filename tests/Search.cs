@@ -22,6 +22,14 @@ public static class Search
     return s.Solve(leader);
   }
 
+  // the same once the leader has led the card lead
+  public static int Tricks(uint[] hands, int leader, int trump, bool miser, int declarer, int lead)
+  {
+    var s = new Game { trump = trump, miser = miser, declarer = declarer, h = (uint[])hands.Clone() };
+    s.h[leader - 1] &= ~(1u << lead);
+    return s.Play(leader, 1, new[] { lead, 0, 0 });
+  }
+
   class Game
   {
     public int trump, declarer;
@@ -38,7 +46,7 @@ public static class Search
       return r;
     }
 
-    int Play(int leader, int k, int[] table)
+    public int Play(int leader, int k, int[] table)
     {
       if (k == 3)
       {

@@ -362,7 +362,7 @@ namespace pref6.CardGame
                             Karta[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1].Color = GraphABC.GraphABC.RGB(245, 240, 240);
                             Karta[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1].BorderColor = System.Drawing.Color.Brown;
                             Karta[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1].TextVisible = true;
-                            KartaCoords[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1] = 1;
+                            KartaCoords[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1] = vk.NullBasedArray[n_hd - j];
                         }
 
                         switch (cheyhod)
