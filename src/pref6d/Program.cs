@@ -361,8 +361,6 @@ public static void MouseDown(int x,int y,int mb){
         {
           allrasklRect.Visible = false;
           allrasklRect.Color = Color.Silver;
-          ResarrayRaskl = true;
-          IsDealt = true;
 
           LayoutIndex = 1;
           for (int k = 4; k >= 1; k--)
@@ -378,6 +376,8 @@ public static void MouseDown(int x,int y,int mb){
                 KartaHod[j].NullBasedArray[k-1] = false;
                 if (!((KartaCoords[j].NullBasedArray[k-1] == 1) || (KartaCoords[j].NullBasedArray[k-1] == 9))) Karta[j].NullBasedArray[k-1].Visible = false;
               }
+          ResarrayRaskl = true;
+          IsDealt = true;
         }
     }  
     else {
