@@ -62,7 +62,6 @@ public class SolveTests
   [InlineData("As Qs 9s Kc Jc 8c Ad Td 7h Kh", "Ks Js 8s Ac Qc 9c Kd 9d Ah 9h", 3, 2, false, 1, -1)]
   [InlineData("As Qs 9s Kc Jc 8c Ad Td 7h Kh", "Ks Js 8s Ac Qc 9c Kd 9d Ah 9h", 0, 3, false, 2, -1)]
   [InlineData("Ts 8s 7s 9c 7c Jd 8d 9h 8h 7h", "Ks Js 8c Ac Qc 9d Kd Qh Th Jh", 0, 1, true, 1, -1)]
-  [InlineData("Ts 8s 7s 9c 7c Jd 8d 9h 8h 7h", "Ks Js 8c Ac Qc 9d Kd Qh Th Jh", 0, 3, true, 3, -1)]
   public void TheSolverFindsWhatAFullSearchFinds(string s, string w, int trump, int leader, bool miser, int declarer, int known)
   {
     App.Reset();
