@@ -74,42 +74,22 @@ public static bool factofmasti(sbyte n_hd,sbyte vyhk, sbyte mas, sbyte min, sbyt
     return f;
 }
 
-// the highest card of suit mas still in play outside the hand of vyhk: in the two other hands and on the table in this trick
-public static sbyte starshKarta(sbyte n_hd, sbyte vyhk, sbyte mas)
-{
-  sbyte max = 0;
-  for (int v = 1; v <= 3; v++)
-    if (v != vyhk && PABCSystem.PABCSystem.Length(Rasklad[v].NullBasedArray[mas - 1]) > 0)
-      max = Math.Max(max, Rasklad[v].NullBasedArray[mas - 1][0]);
-  for (int j = 1; j <= (n_hd - 1) % 3; j++)
-    if (PlayedCards[n_hd - 1 - j].Y == mas)
-      max = Math.Max(max, (sbyte)PlayedCards[n_hd - 1 - j].X);
-  return max;
-}
-
 // whether the declarer must try lower cards of suit mas after the top one: not when they are all
-// higher ("все старшие") than every other card of mas still in play, for then they are alike
+// higher ("все старшие") than every other card of it in play, for then they are alike
 public static bool vsestarsh1(sbyte n_hd, sbyte mas)
 {
   sbyte[] h = Rasklad[CurrentPlayer].NullBasedArray[mas - 1];
-  return h[h.Length - 1] < starshKarta(n_hd, (sbyte)CurrentPlayer, mas);
+  return factofmasti(n_hd, (sbyte)CurrentPlayer, mas, h[h.Length - 1], 9);
 }
 
-// whether a defender vyhk must try his card i of suit mas (1-based) after the higher ones: whether a
-// card still in play outside his hand lies between it and the card above it. Only such cards make it
-// play otherwise: a card of the partner's parts them as much as one of the declarer's, for who of the
-// two defenders takes a trick decides who leads next.
+// whether a defender vyhk must try his card i of suit mas (1-based) after the card above it: whenever
+// a card of another player parts the two (factofmasti). He cannot skip more than the declarer: who of
+// the two defenders takes a trick decides who leads next, so a card of his partner's parts them as
+// one of the declarer's does, and a full search finds tricks lost to any further cut.
 public static bool vsestarsh2(sbyte n_hd, sbyte vyhk, sbyte mas, sbyte i)
 {
   sbyte[] h = Rasklad[vyhk].NullBasedArray[mas - 1];
-  for (int v = 1; v <= 3; v++)
-    if (v != vyhk)
-      foreach (sbyte c in Rasklad[v].NullBasedArray[mas - 1])
-        if (c > h[i - 1] && c < h[i - 2]) return true;
-  for (int j = 1; j <= (n_hd - 1) % 3; j++)
-    if (PlayedCards[n_hd - 1 - j].Y == mas && PlayedCards[n_hd - 1 - j].X > h[i - 1] && PlayedCards[n_hd - 1 - j].X < h[i - 2])
-      return true;
-  return false;
+  return factofmasti(n_hd, vyhk, mas, h[i - 1], h[i - 2]);
 }
 
 public static void transpRasklad(bool vis) 
