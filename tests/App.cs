@@ -11,12 +11,22 @@ using Xunit;
 [CollectionDefinition("app")]
 public class AppCollection : ICollectionFixture<App> { }
 
-public class App
+public class App : IDisposable
 {
+  static readonly Thread loop = new Thread(Program.Main) { IsBackground = true };
+
   static App()
   {
-    new Thread(Program.Main) { IsBackground = true }.Start();
+    loop.Start();
     Until(() => GraphABC.GraphABC.OnMouseUp != null);
+  }
+
+  // the program stops before the test host exits: Mono may crash when its window is still painting then
+  public void Dispose()
+  {
+    loop.Abort();
+    loop.Join();
+    OnWindow(GraphABC.GraphABC.MainForm().Dispose);
   }
 
   public static void Until(Func<bool> done, int seconds = 60, Action meanwhile = null)
