@@ -73,7 +73,7 @@ namespace GraphABC
       window.Location = new Point(s.Left + (s.Width - window.Width) / 2, s.Top + (s.Height - window.Height) / 2);
     });
 
-    public static void MaximizeWindow() => Do(() => window.WindowState = FormWindowState.Maximized);
+    public static void MaximizeWindow() => Do(() => window.Bounds = Screen.PrimaryScreen.WorkingArea);
 
     public static int WindowWidth() => window.ClientSize.Width;
 

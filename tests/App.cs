@@ -15,10 +15,15 @@ public class App : IDisposable
 {
   static readonly Thread loop = new Thread(Program.Main) { IsBackground = true };
 
+  // the size the program laid itself out for at start, and the window's client size then
+  public static readonly System.Drawing.Size Laid, Client;
+
   static App()
   {
     loop.Start();
     Until(() => GraphABC.GraphABC.OnMouseUp != null);
+    Laid = new System.Drawing.Size(Program.Width, Program.Height);
+    Client = GraphABC.GraphABC.MainForm().ClientSize;
   }
 
   // the program stops before the test host exits: Mono may crash when its window is still painting then

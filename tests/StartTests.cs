@@ -11,6 +11,8 @@ public class StartTests
   {
     App.Reset();
     Assert.Equal("преф-решатель", GraphABC.GraphABC.MainForm().Text);
+    Assert.Equal(App.Client, App.Laid);
+    Assert.True(App.Laid.Width >= 1200 && App.Laid.Height >= 700, "laid out for " + App.Laid);
     string[] ranks = { "7", "8", "9", "10", "В", "Д", "К", "Т" };
     string[] suits = { "♠", "♣", "♦", "♥" };
     for (int rank = 1; rank <= 8; rank++)
