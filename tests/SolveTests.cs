@@ -55,6 +55,15 @@ public class SolveTests
     Assert.Equal(GraphABC.GraphABC.RGB(240, 240, 240), Program.tablres.NullBasedArray[1].NullBasedArray[1].Color);
   }
 
+  // the solver's hash blocks and move rows, and the discard's cards, compared with null
+  [Fact]
+  public void TheSolversBlocksAndRowsCompareWithNull()
+  {
+    FourByteBlock f = new FourByteBlock(), nf = null;
+    TwentyEightByteBlock t = new TwentyEightByteBlock(), nt = null;
+    Assert.True(f != null && !(f == null) && null != f && nf == null && t != null && !(t == null) && null != t && nt == null);
+  }
+
   // the program's solver against a plain full search
   [Theory]
   [InlineData("7s 8s 9s 7c 8c 9c 7d 8d 7h 8h", "Ts Js Tc Jc 9d Td Jd 9h Th Jh", 0, 2, true, 1, 0)]

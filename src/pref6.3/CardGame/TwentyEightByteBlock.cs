@@ -47,6 +47,8 @@ namespace pref6.CardGame
 
         public static bool operator ==(TwentyEightByteBlock a, TwentyEightByteBlock b)
         {
+            if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+                return ReferenceEquals(a, b);
             for (int i = 0; i < 28; i++)
             {
                 if (a.NullBasedArray[i] != b.NullBasedArray[i])
@@ -57,6 +59,8 @@ namespace pref6.CardGame
         
         public static bool operator !=(TwentyEightByteBlock a, TwentyEightByteBlock b)
         {
+            if (ReferenceEquals(a, null) || ReferenceEquals(b, null))
+                return !ReferenceEquals(a, b);
             for (int i = 0; i < 28; i++)
             {
                 if (a.NullBasedArray[i] != b.NullBasedArray[i])
