@@ -62,6 +62,7 @@ public class SolveTests
     FourByteBlock f = new FourByteBlock(), nf = null;
     TwentyEightByteBlock t = new TwentyEightByteBlock(), nt = null;
     Assert.True(f != null && !(f == null) && null != f && nf == null && t != null && !(t == null) && null != t && nt == null);
+    Assert.True(new SByteRow2() != null && new SByteVector2() != null);
   }
 
   // the program's solver against a plain full search

@@ -38,6 +38,7 @@ public sealed partial class SByteVector2 : IEnumerable, IEnumerable<sbyte>
 
    public static bool operator !=(SByteVector2 a, SByteVector2 b)
    {
+      if (ReferenceEquals(b, null)) return !ReferenceEquals(a, null);
       for (int i = 0; i < 2; i++)
         if (a.NullBasedArray[i] != b.NullBasedArray[i])
           return true;
@@ -119,6 +120,7 @@ public sealed partial class SByteRow2 : IEnumerable, IEnumerable<sbyte>
 
    public static bool operator !=(SByteRow2 a, SByteRow2 b)
    {
+      if (ReferenceEquals(b, null)) return !ReferenceEquals(a, null);
       for (int i = 0; i < 2; i++)
         if (a.NullBasedArray[i] != b.NullBasedArray[i])
           return true;
