@@ -93,7 +93,7 @@ public class ContractTests
     Assert.Equal(2, Program.cheyhod);
     Assert.Equal("W", Program.hoditSWE.Text);
     App.Setting(300, 50, Program.razigrSWErect.NullBasedArray[2]);
-    Assert.Equal(3, Program.CurrentPlayer);
+    Assert.Equal(3, Program.Declarer);
     Assert.Equal("E", Program.razigrSWE.Text);
 
     App.Setting(150, 130, Program.mizrect.NullBasedArray[1]);
@@ -113,7 +113,7 @@ public class ContractTests
     App.Setting(300, 50, Program.razigrSWErect.NullBasedArray[0]);
     App.Setting(300, 220, Program.kozMast.NullBasedArray[0]);
     Assert.Equal(1, Program.cheyhod);
-    Assert.Equal(1, Program.CurrentPlayer);
+    Assert.Equal(1, Program.Declarer);
     Assert.Equal(1, Program.TrumpSuit);
   }
 

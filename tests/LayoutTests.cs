@@ -27,10 +27,10 @@ public class LayoutTests
     var rest = (from suit in Enumerable.Range(1, 4) from rank in Enumerable.Range(1, 8).Reverse()
                 where !s.Contains((rank, suit)) && !discard.Contains((rank, suit)) select (rank, suit)).ToList();
     var leads = s.Where(c => !s.Contains((c.rank + 1, c.suit))).ToList();
-    int[] kept = { Program.TrumpSuit, Program.cheyhod, Program.CurrentPlayer };
+    int[] kept = { Program.TrumpSuit, Program.cheyhod, Program.Declarer };
     Program.TrumpSuit = 1;
     Program.Miser = false;
-    Program.CurrentPlayer = 1;
+    Program.Declarer = 1;
     Hand(1, s);
     Hand(2, rest.Take(10));
     Hand(3, rest.Skip(10));
@@ -85,7 +85,7 @@ public class LayoutTests
       if (Program.table[k].Length > 0) Program.table[k] = new sbyte[0];
     Program.TrumpSuit = kept[0];
     Program.cheyhod = kept[1];
-    Program.CurrentPlayer = kept[2];
+    Program.Declarer = kept[2];
   }
 
   static void Resize(int width, int height)

@@ -101,8 +101,8 @@ public class PlayTests
     App.Menu(3, () => Program.stop && !Program.razigrend);
     Assert.InRange(Program.n_hoda, 4, 30);
     Menu(3, () => Program.n_hoda == 31 && !Program.razigrend);
-    Assert.Equal(best, Program.CurrentScore);
-    Assert.Equal(10 - best, Program.WestCount + Program.BlackScore);
+    Assert.Equal(best, Program.DeclarerTricks);
+    Assert.Equal(10 - best, Program.Defender1Tricks + Program.Defender2Tricks);
   }
 
   [Fact]

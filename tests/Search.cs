@@ -91,7 +91,7 @@ public static class Search
   // the program's own solver on the same deal, as the loop runs it for a cell of the table
   public static int Solver(uint[] hands, int leader, int trump, bool miser, int declarer)
   {
-    int[] kept = { Program.TrumpSuit, Program.CurrentPlayer, Program.cheyhod };
+    int[] kept = { Program.TrumpSuit, Program.Declarer, Program.cheyhod };
     bool keptMiser = Program.Miser;
     for (int p = 1; p <= 3; p++)
       for (int suit = 1; suit <= 4; suit++)
@@ -104,13 +104,13 @@ public static class Search
     ClearTable();
     Program.TrumpSuit = trump;
     Program.Miser = miser;
-    Program.CurrentPlayer = declarer;
+    Program.Declarer = declarer;
     Program.cheyhod = leader;
     Program.n_hoda = 1;
-    Program.CurrentScore = Program.WestCount = Program.BlackScore = 0;
+    Program.DeclarerTricks = Program.Defender1Tricks = Program.Defender2Tricks = 0;
     Program.PlayedCards = new Point[0];
     Program.chh.NullBasedArray[0] = (sbyte)leader;
-    Program.BackgroundIndex = 1;
+    Program.SearchStart = 1;
     Program.Resbool = false;
     Program.transpRasklad(true);
     Program.OptimizeLayout(1);
@@ -119,7 +119,7 @@ public static class Search
         Program.Rasklad.NullBasedArray[p - 1].NullBasedArray[suit - 1] = new sbyte[0];
     ClearTable();
     Program.TrumpSuit = kept[0];
-    Program.CurrentPlayer = kept[1];
+    Program.Declarer = kept[1];
     Program.cheyhod = kept[2];
     Program.Miser = keptMiser;
     return Program.sRes;

@@ -12,9 +12,9 @@ public static bool IsMoveSafe(sbyte n_hd,sbyte vyhk,sbyte mas)
   bool f;
   f = true;
 
-  i0 = (sbyte )CurrentPlayer;
-  i1 = (sbyte )(CurrentPlayer % 3 + 1);
-  i2 = (sbyte )((CurrentPlayer + 1) % 3 + 1);
+  i0 = (sbyte )Declarer;
+  i1 = (sbyte )(Declarer % 3 + 1);
+  i2 = (sbyte )((Declarer + 1) % 3 + 1);
 
   if (PABCSystem.PABCSystem.Length(Rasklad[vyhk].NullBasedArray[mas-1]) > 1)
   {
@@ -78,8 +78,8 @@ public static bool factofmasti(sbyte n_hd,sbyte vyhk, sbyte mas, sbyte min, sbyt
 // higher ("все старшие") than every other card of it in play, for then they are alike
 public static bool vsestarsh1(sbyte n_hd, sbyte mas)
 {
-  sbyte[] h = Rasklad[CurrentPlayer].NullBasedArray[mas - 1];
-  return factofmasti(n_hd, (sbyte)CurrentPlayer, mas, h[h.Length - 1], 9);
+  sbyte[] h = Rasklad[Declarer].NullBasedArray[mas - 1];
+  return factofmasti(n_hd, (sbyte)Declarer, mas, h[h.Length - 1], 9);
 }
 
 // whether a defender vyhk must try his card i of suit mas (1-based) after the card above it: whenever
@@ -103,7 +103,7 @@ public static void transpRasklad(bool vis)
     {
       Array.Resize(ref strmas[mas - 1], PABCSystem.PABCSystem.Length(Rasklad[1].NullBasedArray[mas - 1]) + PABCSystem.PABCSystem.Length(Rasklad[2].NullBasedArray[mas - 1]) + PABCSystem.PABCSystem.Length(Rasklad[3].NullBasedArray[mas - 1]));
       i = 0;
-      Reserve[mas - 1] = (sbyte)mas;
+      SuitOrder[mas - 1] = (sbyte)mas;
       for (int v = 1; v <= 3; v++)
         for (int y = 0; y <= PABCSystem.PABCSystem.Length(Rasklad[v].NullBasedArray[mas - 1]) - 1; y++)
         {
@@ -146,7 +146,7 @@ public static void transpRasklad(bool vis)
       t = 2;
       for (int k = TrumpSuit - 1; k >= 1; k--)
       {
-        Array.Reverse(Reserve, k-1, 2);
+        Array.Reverse(SuitOrder, k-1, 2);
         Array.Reverse(strmas, k-1, 2);
       }
     }
@@ -166,13 +166,13 @@ public static void transpRasklad(bool vis)
         {
           if (PABCSystem.PABCSystem.Length(strmas[k]) > PABCSystem.PABCSystem.Length(strmas[k - 1]))
           {
-            Array.Reverse(Reserve, k-1, 2);
+            Array.Reverse(SuitOrder, k-1, 2);
             Array.Reverse(strmas, k-1, 2);
           }
         }
         else if (strmas[k][mas] > strmas[k - 1][mas])
         {
-           Array.Reverse(Reserve, k-1, 2);
+           Array.Reverse(SuitOrder, k-1, 2);
            Array.Reverse(strmas, k-1, 2);
         }
       }
@@ -180,7 +180,7 @@ public static void transpRasklad(bool vis)
     if (vis)
       for (A = 1; A <= 4; A++)
       {
-        OrderHistory.NullBasedArray[n_hoda / 3].NullBasedArray[A-1] = Reserve[A-1];
+        OrderHistory.NullBasedArray[n_hoda / 3].NullBasedArray[A-1] = SuitOrder[A-1];
       }
 }
 
@@ -195,7 +195,7 @@ public static void numberTrueKart(sbyte n_hd)
 
   hod3b = false;
   hod3bb = true;
-  TrumpPlayedFlag = true;
+  TryHigherCards = true;
   shift = 0;
   switch (n_hd % 3)
   {
@@ -205,16 +205,16 @@ public static void numberTrueKart(sbyte n_hd)
       for (int mas = 1; mas <= 4; mas++)
       {
          i = 1;
-         if (PABCSystem.PABCSystem.Length(Rasklad[cheyhod].NullBasedArray[Reserve[mas - 1] - 1]) > 0)
+         if (PABCSystem.PABCSystem.Length(Rasklad[cheyhod].NullBasedArray[SuitOrder[mas - 1] - 1]) > 0)
          {
-           if (!Miser && !IsMoveSafe(n_hd, (sbyte)cheyhod, Reserve[mas - 1]))
+           if (!Miser && !IsMoveSafe(n_hd, (sbyte)cheyhod, SuitOrder[mas - 1]))
            {
-             TrumpPlayedFlag = false;
-             shift = PABCSystem.PABCSystem.Length(Rasklad[cheyhod].NullBasedArray[Reserve[mas - 1] - 1]) - 1;
+             TryHigherCards = false;
+             shift = PABCSystem.PABCSystem.Length(Rasklad[cheyhod].NullBasedArray[SuitOrder[mas - 1] - 1]) - 1;
            }
             else
            {
-             TrumpPlayedFlag = true;
+             TryHigherCards = true;
              shift = 0;
            }
   
@@ -229,17 +229,17 @@ public static void numberTrueKart(sbyte n_hd)
              if (TrueKarta.NullBasedArray[n_hd - 1][i0] == null) TrueKarta.NullBasedArray[n_hd - 1][i0] = new SByteRow2();
            }
 
-           TrueKarta.NullBasedArray[n_hd - 1][k3 - 1].NullBasedArray[0] = Reserve[mas - 1];
+           TrueKarta.NullBasedArray[n_hd - 1][k3 - 1].NullBasedArray[0] = SuitOrder[mas - 1];
            TrueKarta.NullBasedArray[n_hd - 1][k3 - 1].NullBasedArray[1] = i;
 
            p = true;
            
-           if (TrumpPlayedFlag && (cheyhod != CurrentPlayer || hod3b || vsestarsh1(n_hd, Reserve[mas - 1])))
-             for (; i < PABCSystem.PABCSystem.Length(Rasklad[cheyhod].NullBasedArray[Reserve[mas - 1] - 1]) && hod3bb && p; i++)
+           if (TryHigherCards && (cheyhod != Declarer || hod3b || vsestarsh1(n_hd, SuitOrder[mas - 1])))
+             for (; i < PABCSystem.PABCSystem.Length(Rasklad[cheyhod].NullBasedArray[SuitOrder[mas - 1] - 1]) && hod3bb && p; i++)
              {
-                 if ((Rasklad[cheyhod].NullBasedArray[Reserve[mas - 1] - 1][i - 1] - Rasklad[cheyhod].NullBasedArray[Reserve[mas - 1] - 1][i]) > 1 && hod3bb && factofmasti(n_hd, (sbyte)cheyhod, Reserve[mas - 1], Rasklad[cheyhod].NullBasedArray[Reserve[mas - 1] - 1][i], Rasklad[cheyhod].NullBasedArray[Reserve[mas - 1] - 1][i - 1]))
+                 if ((Rasklad[cheyhod].NullBasedArray[SuitOrder[mas - 1] - 1][i - 1] - Rasklad[cheyhod].NullBasedArray[SuitOrder[mas - 1] - 1][i]) > 1 && hod3bb && factofmasti(n_hd, (sbyte)cheyhod, SuitOrder[mas - 1], Rasklad[cheyhod].NullBasedArray[SuitOrder[mas - 1] - 1][i], Rasklad[cheyhod].NullBasedArray[SuitOrder[mas - 1] - 1][i - 1]))
                  {
-                     if (cheyhod == CurrentPlayer || hod3b || vsestarsh2(n_hd, (sbyte)cheyhod, Reserve[mas - 1], (sbyte)(i + 1)))
+                     if (cheyhod == Declarer || hod3b || vsestarsh2(n_hd, (sbyte)cheyhod, SuitOrder[mas - 1], (sbyte)(i + 1)))
                      {
                          k3++;
                          A = 0;
@@ -250,7 +250,7 @@ public static void numberTrueKart(sbyte n_hd)
                          {
                            if (TrueKarta.NullBasedArray[n_hd - 1][i0] == null) TrueKarta.NullBasedArray[n_hd - 1][i0] = new SByteRow2();
                          }
-                         TrueKarta.NullBasedArray[n_hd - 1][k3 - 1].NullBasedArray[0] = Reserve[mas - 1];
+                         TrueKarta.NullBasedArray[n_hd - 1][k3 - 1].NullBasedArray[0] = SuitOrder[mas - 1];
                          TrueKarta.NullBasedArray[n_hd - 1][k3 - 1].NullBasedArray[1] = (sbyte)(i + 1);
 
                      }
@@ -291,12 +291,12 @@ public static void numberTrueKart(sbyte n_hd)
 
               if (!Miser && !IsMoveSafe(n_hd, pl, min))
               {
-                TrumpPlayedFlag = false;
+                TryHigherCards = false;
                 shift = PABCSystem.PABCSystem.Length(Rasklad[pl].NullBasedArray[min - 1]) - 1;
               }
               else
               {
-                TrumpPlayedFlag = true;
+                TryHigherCards = true;
                 shift = 0;
               }
 
@@ -315,13 +315,13 @@ public static void numberTrueKart(sbyte n_hd)
               TrueKarta.NullBasedArray[n_hd-1][k2 - 1].NullBasedArray[1] = max;
               p = true;
 
-              if (TrumpPlayedFlag && (pl != CurrentPlayer || hod3b || vsestarsh1(n_hd, min)))
+              if (TryHigherCards && (pl != Declarer || hod3b || vsestarsh1(n_hd, min)))
               {
                  for (; max < PABCSystem.PABCSystem.Length(Rasklad[pl].NullBasedArray[min - 1]) && hod3bb && p; max++)
                  {
                             if ((Rasklad[pl].NullBasedArray[min - 1][max - 1] - Rasklad[pl].NullBasedArray[min - 1][max]) > 1 && hod3bb && factofmasti(n_hd, pl, min, Rasklad[pl].NullBasedArray[min - 1][max], Rasklad[pl].NullBasedArray[min - 1][max - 1]))
                              {
-                                    if (pl == CurrentPlayer || hod3b || vsestarsh2(n_hd, pl, min, (sbyte)(max + 1)))
+                                    if (pl == Declarer || hod3b || vsestarsh2(n_hd, pl, min, (sbyte)(max + 1)))
                                     {
                                              k2++;
                                              A = 0;
@@ -347,16 +347,16 @@ public static void numberTrueKart(sbyte n_hd)
               for (int mas = 1; mas <= 4; mas++)
               {
                   i = 1;
-                 if (PABCSystem.PABCSystem.Length(Rasklad[pl].NullBasedArray[Reserve[mas - 1] - 1]) > 0)
+                 if (PABCSystem.PABCSystem.Length(Rasklad[pl].NullBasedArray[SuitOrder[mas - 1] - 1]) > 0)
                    {
-                    if (!Miser && !IsMoveSafe(n_hd, pl, Reserve[mas - 1]))
+                    if (!Miser && !IsMoveSafe(n_hd, pl, SuitOrder[mas - 1]))
                     {
-                       TrumpPlayedFlag = false;
-                       shift = PABCSystem.PABCSystem.Length(Rasklad[pl].NullBasedArray[Reserve[mas - 1] - 1]) - 1;
+                       TryHigherCards = false;
+                       shift = PABCSystem.PABCSystem.Length(Rasklad[pl].NullBasedArray[SuitOrder[mas - 1] - 1]) - 1;
                     }
                     else
                      {
-                       TrumpPlayedFlag = true;
+                       TryHigherCards = true;
                        shift = 0;
                      }
 
@@ -369,12 +369,12 @@ public static void numberTrueKart(sbyte n_hd)
                              for (int i0 = A; i0 < k3; i0++) {
                                    if(TrueKarta.NullBasedArray[n_hd - 1][i0] == null) TrueKarta.NullBasedArray[n_hd - 1][i0] = new SByteRow2();
                              }
-                    TrueKarta.NullBasedArray[n_hd - 1][k3 - 1].NullBasedArray[0] = Reserve[mas - 1];
+                    TrueKarta.NullBasedArray[n_hd - 1][k3 - 1].NullBasedArray[0] = SuitOrder[mas - 1];
                     TrueKarta.NullBasedArray[n_hd - 1][k3 - 1].NullBasedArray[1] = i;
-                    if (TrumpPlayedFlag && (pl != CurrentPlayer || hod3b || vsestarsh1(n_hd, Reserve[mas - 1])))
-                      for (; i < PABCSystem.PABCSystem.Length(Rasklad[pl].NullBasedArray[Reserve[mas - 1] - 1]); i++)
+                    if (TryHigherCards && (pl != Declarer || hod3b || vsestarsh1(n_hd, SuitOrder[mas - 1])))
+                      for (; i < PABCSystem.PABCSystem.Length(Rasklad[pl].NullBasedArray[SuitOrder[mas - 1] - 1]); i++)
                       {
-                          if ((Rasklad[pl].NullBasedArray[Reserve[mas - 1] - 1][i - 1] - Rasklad[pl].NullBasedArray[Reserve[mas - 1] - 1][i]) > 1 && hod3bb && factofmasti(n_hd, pl, Reserve[mas - 1], Rasklad[pl].NullBasedArray[Reserve[mas - 1] - 1][i], Rasklad[pl].NullBasedArray[Reserve[mas - 1] - 1][i - 1]))
+                          if ((Rasklad[pl].NullBasedArray[SuitOrder[mas - 1] - 1][i - 1] - Rasklad[pl].NullBasedArray[SuitOrder[mas - 1] - 1][i]) > 1 && hod3bb && factofmasti(n_hd, pl, SuitOrder[mas - 1], Rasklad[pl].NullBasedArray[SuitOrder[mas - 1] - 1][i], Rasklad[pl].NullBasedArray[SuitOrder[mas - 1] - 1][i - 1]))
                           {
                                                   k3++;
                                                   A = 0;
@@ -384,7 +384,7 @@ public static void numberTrueKart(sbyte n_hd)
                                                      for (int i0 = A; i0 < k3; i0++) {
                                                            if(TrueKarta.NullBasedArray[n_hd - 1][i0] == null) TrueKarta.NullBasedArray[n_hd - 1][i0] = new SByteRow2();
                                                      }
-                                                 TrueKarta.NullBasedArray[n_hd-1][k3 - 1].NullBasedArray[0] = Reserve[mas - 1];
+                                                 TrueKarta.NullBasedArray[n_hd-1][k3 - 1].NullBasedArray[0] = SuitOrder[mas - 1];
                                                  TrueKarta.NullBasedArray[n_hd-1][k3 - 1].NullBasedArray[1] = (sbyte)(i + 1);
 
                           }

@@ -26,26 +26,26 @@ namespace pref6.CardGame
       changeRaskladText1, changeRaskladText2, kozRect, kozText, hoditSWE, MiserYesNoText, razigrSWE;
     public static TextABC[] resultsText;
     public static RectangleABC gotovoRect, allrasklRect, continRect;
-    public static int MoveX, movy, kozText_sh, PosX, PosY, PosX1, FlagOne, FlagTwo, FlagThree, list_h, list_w, list_hZ;
-    public static string Choice;
+    public static int ClickedRank, ClickedSuit, kozText_sh, PosX, PosY, PosX1, PileCountS, PileCountW, PileCountE, list_h, list_w, list_hZ;
+    public static string CardName;
 
     // the deal and the contract
     public static HandVector3 Rasklad = new HandVector3(), Rasklad0 = new HandVector3();
     public static SByteVector4 numberofkarta = new SByteVector4();
     public static SByteVector2[] snos, Rasklad_20;
-    public static int TrumpSuit, cheyhod, CurrentPlayer, Koz_temp, k_tmp, chh_tmp, HashTrump, hshcheyhod, hshigr;
+    public static int TrumpSuit, cheyhod, Declarer, Koz_temp, k_tmp, chh_tmp, HashTrump, hshcheyhod, hshigr;
     public static bool Miser, hshMiser;
 
-    // the play
-    public static int n_hoda, CurrentScore, WestCount, BlackScore, sRes, sRes0, sRes_tmp, OutPlayer, MaxSuit, ScoreA, ScoreB, MoveIndex;
+    // the play; the tricks of the declarer and of the two defenders after him in turn
+    public static int n_hoda, DeclarerTricks, Defender1Tricks, Defender2Tricks, sRes, sRes0, sRes_tmp, PlayerToMove, SuitToPlay, ChosenRow, ChosenColumn, ColumnCount;
     public static Point[] PlayedCards;
     public static SByteVector30 vk = new SByteVector30(), chh = new SByteVector30(), sR = new SByteVector30(), n23 = new SByteVector30();
     public static SByteVector2 Res = new SByteVector2();
     public static bool[] optimkartaNum;
-    public static bool ShowMoves;
+    public static bool MustFollow;
 
     // the solver
-    public static sbyte[] Reserve;
+    public static sbyte[] SuitOrder;
     public static sbyte[][] strmas, table;
     public static FourByteBlockRows11 OrderHistory = new FourByteBlockRows11();
     public static SByteRowGrid30 TrueKarta = new SByteRowGrid30();
@@ -53,9 +53,9 @@ namespace pref6.CardGame
     public static BoolRowSet30 sRbool = new BoolRowSet30();
     public static SByteVector28 hshR = new SByteVector28();
     public static IntVector40 arr = new IntVector40();
-    public static uint HashFlags;
-    public static int shift, Counter, BackgroundIndex, ReturnDepth, CardIndex1, CardIndex2, CardIndex3;
-    public static bool TrumpPlayedFlag, hshbool, IsReturn, Resbool, alphaHash;
+    public static uint HashValue;
+    public static int shift, Counter, SearchStart, ReturnDepth, NodeCount, RecordCount, CollisionCount;
+    public static bool TryHigherCards, hshbool, IsReturn, Resbool, alphaHash;
 
     // all layouts for S
     public static SByteVector30 u = new SByteVector30(), num = new SByteVector30();
@@ -63,8 +63,8 @@ namespace pref6.CardGame
     public static TrickCounterVector3 summcount = new TrickCounterVector3();
     public static int[] summsResF;
     public static TrickCounter[] summcountF;
-    public static int raskl_count, LayoutIndex, MoveIndexFirst, DeltaTwo, DeltaThree;
-    public static bool IsPaused;
+    public static int raskl_count, LayoutIndex, MoveIndexFirst, SuitCountW, SuitCountE;
+    public static bool Unseen;
 
     // what the mouse handlers tell the loop
     public static BoolVector4 moveofkarta = new BoolVector4();

@@ -38,8 +38,8 @@ namespace pref6.CardGame
           txtSnosAll.Visible = false;
           txtSnos1 = new ABCObjects.TextABC(Width / 2 + 279, 95, 20, "cнос", Color.Black);
           txtSnos1.Color = Color.Blue;
-          MoveX = 1;
-          movy = 1;
+          ClickedRank = 1;
+          ClickedSuit = 1;
           for (int k = 1; k <= 8; ++k)
           {
             for (int h = 1; h <= 4; ++h)
@@ -111,18 +111,18 @@ namespace pref6.CardGame
           Random rnd = new Random();
           for (int k = 0; k <= 39; ++k)
             arr.NullBasedArray[k] = rnd.Next();
-          Reserve = new sbyte [4];
+          SuitOrder = new sbyte [4];
           strmas = new sbyte [4][];
 
           TrumpSuit = 1;
           cheyhod = 1;
           shift = 0;
           n_hoda = 1;
-          WestCount = 0;
-          BlackScore = 0;
-          CurrentScore = 0;
+          Defender1Tricks = 0;
+          Defender2Tricks = 0;
+          DeclarerTricks = 0;
           sRes = 0;
-          CurrentPlayer = 1;
+          Declarer = 1;
           Miser = false;
           kozText_sh = 0;
           for (int k = 1; k <= 3; ++k)
@@ -486,25 +486,25 @@ namespace pref6.CardGame
             VisualRasklad(2);
             if (numberofkarta.NullBasedArray[2] > 0)
               VisualRasklad(3);
-            FlagOne = 3;
-            FlagTwo = 3;
-            FlagThree = 3;
+            PileCountS = 3;
+            PileCountW = 3;
+            PileCountE = 3;
             for (int k = n_hoda; k >= 2; --k)
             {
               if (KartaCoords[PlayedCards[n_hoda - k].X].NullBasedArray[PlayedCards[n_hoda - k].Y-1] == 4)
               {
-                Karta[PlayedCards[n_hoda - k].X].NullBasedArray[PlayedCards[n_hoda - k].Y-1].MoveTo(Width / 2 - 260 + 20 * (FlagOne / 3), Height - 180);
-                ++FlagOne;
+                Karta[PlayedCards[n_hoda - k].X].NullBasedArray[PlayedCards[n_hoda - k].Y-1].MoveTo(Width / 2 - 260 + 20 * (PileCountS / 3), Height - 180);
+                ++PileCountS;
               }
               if (KartaCoords[PlayedCards[n_hoda - k].X].NullBasedArray[PlayedCards[n_hoda - k].Y-1] == 5)
               {
                 Karta[PlayedCards[n_hoda - k].X].NullBasedArray[PlayedCards[n_hoda - k].Y-1].Top = PABCSystem.PABCSystem.Min(Height - 655, 95);
-                ++FlagTwo;
+                ++PileCountW;
               }
               if (KartaCoords[PlayedCards[n_hoda - k].X].NullBasedArray[PlayedCards[n_hoda - k].Y-1] == 6)
               {
-                Karta[PlayedCards[n_hoda - k].X].NullBasedArray[PlayedCards[n_hoda - k].Y-1].MoveTo(Width - 41 - 20 * (FlagThree / 3), PABCSystem.PABCSystem.Min(Height - 655, 95));
-                ++FlagThree;
+                Karta[PlayedCards[n_hoda - k].X].NullBasedArray[PlayedCards[n_hoda - k].Y-1].MoveTo(Width - 41 - 20 * (PileCountE / 3), PABCSystem.PABCSystem.Min(Height - 655, 95));
+                ++PileCountE;
               }
             }
 
@@ -562,13 +562,13 @@ namespace pref6.CardGame
               txtSnosAll.Visible = true;
 
               hshcheyhod = cheyhod;
-              hshigr = CurrentPlayer;
-              CurrentPlayer = 1;
+              hshigr = Declarer;
+              Declarer = 1;
 
               razigrSWE.Text = "S";
-              CardIndex1 = 0;
-              CardIndex2 = 0;
-              CardIndex3 = 0;
+              NodeCount = 0;
+              RecordCount = 0;
+              CollisionCount = 0;
               // копирование расклада 1,2,3
               for (int k = 1; k <= 3; ++k)
               {
@@ -586,32 +586,32 @@ namespace pref6.CardGame
               LayoutIndex = 0;
               for (int h = 1; h <= 4; ++h)
               {
-                DeltaTwo = 0;
-                DeltaThree = 0;
+                SuitCountW = 0;
+                SuitCountE = 0;
                 for (int k = 8; k >= 1; --k)
                 {
-                  IsPaused = true;
+                  Unseen = true;
                   // в снос
                   if (snos[0].NullBasedArray[0] == h && snos[0].NullBasedArray[1] == k ||
                       snos[1].NullBasedArray[0] == h && snos[1].NullBasedArray[1] == k)
-                    IsPaused = false;
-                  for (MoveIndexFirst = 0; MoveIndexFirst <= Rasklad[1].NullBasedArray[h-1].Length - 1 && tq & IsPaused; ++MoveIndexFirst)
+                    Unseen = false;
+                  for (MoveIndexFirst = 0; MoveIndexFirst <= Rasklad[1].NullBasedArray[h-1].Length - 1 && tq & Unseen; ++MoveIndexFirst)
                     if (Rasklad[1].NullBasedArray[h-1][MoveIndexFirst] == k)
-                      IsPaused = false;
-                  if (IsPaused)
+                      Unseen = false;
+                  if (Unseen)
                   {
                     Rasklad_20[LayoutIndex].NullBasedArray[0] = (sbyte)h;
                     Rasklad_20[LayoutIndex].NullBasedArray[1] = (sbyte)k;
                     //раскладываем по комбам
                     if (LayoutIndex < 10)
-                      ++DeltaTwo;
-                    else ++DeltaThree;
+                      ++SuitCountW;
+                    else ++SuitCountE;
                     ++LayoutIndex;
                   }
                 }
                 //запись расклада 20
-                Rasklad[2].NullBasedArray[h-1] = new sbyte [DeltaTwo];
-                Rasklad[3].NullBasedArray[h-1] = new sbyte [DeltaThree];
+                Rasklad[2].NullBasedArray[h-1] = new sbyte [SuitCountW];
+                Rasklad[3].NullBasedArray[h-1] = new sbyte [SuitCountE];
               }
               LayoutIndex = 0;
               for (int k = 2; k <= 3; ++k)
@@ -683,9 +683,9 @@ namespace pref6.CardGame
                 if (k > 1)
                   numberofkarta.NullBasedArray[k-1] = (sbyte)(LayoutIndex);
               }
-              resultsText[0].Text = "" + CardIndex1;
-              resultsText[1].Text = "" + CardIndex2;
-              resultsText[2].Text = "" + CardIndex3;
+              resultsText[0].Text = "" + NodeCount;
+              resultsText[1].Text = "" + RecordCount;
+              resultsText[2].Text = "" + CollisionCount;
               for (int k = 0; k <= 2; ++k)
               {
                 resultsText[k].MoveTo(Width - 200, 150 + 15 * k);
@@ -710,46 +710,46 @@ namespace pref6.CardGame
                     switch (Rasklad[1].NullBasedArray[k-1][h])
                     {
                       case 1:
-                        Choice = "7";
+                        CardName = "7";
                         break;
                       case 2:
-                        Choice = "8";
+                        CardName = "8";
                         break;
                       case 3:
-                        Choice = "9";
+                        CardName = "9";
                         break;
                       case 4:
-                        Choice = "10";
+                        CardName = "10";
                         break;
                       case 5:
-                        Choice = "В";
+                        CardName = "В";
                         break;
                       case 6:
-                        Choice = "Д";
+                        CardName = "Д";
                         break;
                       case 7:
-                        Choice = "К";
+                        CardName = "К";
                         break;
                       case 8:
-                        Choice = "Т";
+                        CardName = "Т";
                         break;
                     }
                     switch (k)
                     {
                       case 1:
-                        Choice = Choice + "♠";
+                        CardName = CardName + "♠";
                         break;
                       case 2:
-                        Choice = Choice + "♣";
+                        CardName = CardName + "♣";
                         break;
                       case 3:
-                        Choice = Choice + "♦";
+                        CardName = CardName + "♦";
                         break;
                       case 4:
-                        Choice = Choice + "♥";
+                        CardName = CardName + "♥";
                         break;
                     }
-                    resultsText[resultsText.Length - 1] = new ABCObjects.TextABC(10 + list_w, 20 * list_h + 10 * list_hZ, 15, Choice + " :", Color.Black);
+                    resultsText[resultsText.Length - 1] = new ABCObjects.TextABC(10 + list_w, 20 * list_h + 10 * list_hZ, 15, CardName + " :", Color.Black);
                     if (k > 2)
                       resultsText[resultsText.Length-1].Color = Color.Red;
                     list_h = list_h + 1;
@@ -836,7 +836,7 @@ namespace pref6.CardGame
                 }
               }
               cheyhod = hshcheyhod;
-              CurrentPlayer = hshigr;
+              Declarer = hshigr;
               Array.Resize(ref table, 2000001);
               for (int k = 0; k <= 2000000; ++k)
                 table[k] = new sbyte [0];
@@ -852,21 +852,21 @@ namespace pref6.CardGame
               txtSnos.Visible = true;
               if (Miser)
               {
-                MoveIndex = 1;
+                ColumnCount = 1;
                 tablres[1].NullBasedArray[1].Text = "МИЗЕР";
               }
               else
               {
-                MoveIndex = 5;
+                ColumnCount = 5;
                 tablres[1].NullBasedArray[1].Text = "♠";
               }
               hshcheyhod = cheyhod;
               HashTrump = TrumpSuit;
-              BackgroundIndex = 1;
+              SearchStart = 1;
               for (int k = 1; k <= 5; ++k)
                 tablres[k].NullBasedArray[0].Visible = true;
               ABCObjects.ABCObjects.RedrawObjects();
-              int trumpCount = MoveIndex;
+              int trumpCount = ColumnCount;
               for (int k = 1; k <= trumpCount; ++k)
               {
                 if (!Miser)
@@ -885,8 +885,8 @@ namespace pref6.CardGame
                   {
                     sRes0 = sRes;
                     tablres[h + 1].NullBasedArray[k + 1 - 1].Color = GraphABC.GraphABC.RGB(255, 190, 190);
-                    ScoreA = h + 1;
-                    ScoreB = k + 1;
+                    ChosenRow = h + 1;
+                    ChosenColumn = k + 1;
                   }
                   else tablres[h + 1].NullBasedArray[k + 1 - 1].Color = GraphABC.GraphABC.RGB(240, 240, 240);
                   tablres[h + 1].NullBasedArray[k + 1 - 1].Number = sRes;
@@ -895,9 +895,9 @@ namespace pref6.CardGame
                 }
               }
               Array.Resize(ref resultsText, 3);
-              resultsText[0].Text = "" + CardIndex1;
-              resultsText[1].Text = "" + CardIndex2;
-              resultsText[2].Text = "" + CardIndex3;
+              resultsText[0].Text = "" + NodeCount;
+              resultsText[1].Text = "" + RecordCount;
+              resultsText[2].Text = "" + CollisionCount;
               for (int k = 0; k <= 2; ++k)
                 resultsText[k].Visible = true;
               cheyhod = hshcheyhod;
@@ -935,45 +935,45 @@ namespace pref6.CardGame
               }
               if (n_hoda <= 30)
               {
-                ShowMoves = false;
+                MustFollow = false;
                 switch (n_hoda % 3 - 0)
                 {
                   case 1:
-                    OutPlayer = cheyhod;
+                    PlayerToMove = cheyhod;
                     break;
                   case 2:
-                    if (cheyhod == 3) OutPlayer = 1; else OutPlayer = cheyhod + 1;
-                    ShowMoves = true;
-                    MaxSuit = PlayedCards[n_hoda - 2].Y;
+                    if (cheyhod == 3) PlayerToMove = 1; else PlayerToMove = cheyhod + 1;
+                    MustFollow = true;
+                    SuitToPlay = PlayedCards[n_hoda - 2].Y;
                     // отсутствие карты при фиктивном ходе и козыре
-                    if (Rasklad[OutPlayer].NullBasedArray[MaxSuit-1].Length == 0)
-                      if (TrumpSuit > 0 && Rasklad[OutPlayer].NullBasedArray[TrumpSuit-1].Length > 0)
-                        MaxSuit = TrumpSuit;
-                      else ShowMoves = false;
+                    if (Rasklad[PlayerToMove].NullBasedArray[SuitToPlay-1].Length == 0)
+                      if (TrumpSuit > 0 && Rasklad[PlayerToMove].NullBasedArray[TrumpSuit-1].Length > 0)
+                        SuitToPlay = TrumpSuit;
+                      else MustFollow = false;
                     break;
                   case 0:
-                    if (cheyhod == 1) OutPlayer = 3; else OutPlayer = cheyhod - 1;
-                    ShowMoves = true;
-                    MaxSuit = PlayedCards[n_hoda - 3].Y;
+                    if (cheyhod == 1) PlayerToMove = 3; else PlayerToMove = cheyhod - 1;
+                    MustFollow = true;
+                    SuitToPlay = PlayedCards[n_hoda - 3].Y;
                     // отсутствие карты при фиктивном ходе и козыре
-                    if (Rasklad[OutPlayer].NullBasedArray[MaxSuit-1].Length == 0)
-                      if (TrumpSuit > 0 && Rasklad[OutPlayer].NullBasedArray[TrumpSuit-1].Length > 0)
-                        MaxSuit = TrumpSuit;
-                      else ShowMoves = false;
+                    if (Rasklad[PlayerToMove].NullBasedArray[SuitToPlay-1].Length == 0)
+                      if (TrumpSuit > 0 && Rasklad[PlayerToMove].NullBasedArray[TrumpSuit-1].Length > 0)
+                        SuitToPlay = TrumpSuit;
+                      else MustFollow = false;
                     break;
                 }
-                if (!ShowMoves)
+                if (!MustFollow)
                 {
                   for (int k = 1; k <= 4; ++k)
                   {
-                    for (int m_ = 0; m_ <= Rasklad[OutPlayer].NullBasedArray[k-1].Length - 1; ++m_)
-                      KartaHod[Rasklad[OutPlayer].NullBasedArray[k-1][m_]].NullBasedArray[k-1] = true;
+                    for (int m_ = 0; m_ <= Rasklad[PlayerToMove].NullBasedArray[k-1].Length - 1; ++m_)
+                      KartaHod[Rasklad[PlayerToMove].NullBasedArray[k-1][m_]].NullBasedArray[k-1] = true;
                   }
                 }
                 else
                 {
-                  for (int m_ = 0; m_ <= Rasklad[OutPlayer].NullBasedArray[MaxSuit-1].Length - 1; ++m_)
-                    KartaHod[Rasklad[OutPlayer].NullBasedArray[MaxSuit-1][m_]].NullBasedArray[MaxSuit-1] = true;
+                  for (int m_ = 0; m_ <= Rasklad[PlayerToMove].NullBasedArray[SuitToPlay-1].Length - 1; ++m_)
+                    KartaHod[Rasklad[PlayerToMove].NullBasedArray[SuitToPlay-1][m_]].NullBasedArray[SuitToPlay-1] = true;
                 }
               }
               oprKartaHod = false;
@@ -1001,29 +1001,29 @@ namespace pref6.CardGame
               switch (n_hoda % 3 - 0)
               {
                 case 1:
-                  OutPlayer = cheyhod;
+                  PlayerToMove = cheyhod;
                   break;
                 case 2:
-                  if (cheyhod == 3) OutPlayer = 1; else OutPlayer = cheyhod + 1;
+                  if (cheyhod == 3) PlayerToMove = 1; else PlayerToMove = cheyhod + 1;
                   break;
                 case 0:
-                  if (cheyhod == 1) OutPlayer = 3; else OutPlayer = cheyhod - 1;
+                  if (cheyhod == 1) PlayerToMove = 3; else PlayerToMove = cheyhod - 1;
                   break;
               }
-              MaxSuit = movy;
+              SuitToPlay = ClickedSuit;
               LayoutIndex = 0;
-              while (Rasklad[OutPlayer].NullBasedArray[MaxSuit-1][LayoutIndex] != MoveX)
+              while (Rasklad[PlayerToMove].NullBasedArray[SuitToPlay-1][LayoutIndex] != ClickedRank)
                 LayoutIndex = LayoutIndex + 1;
 
               if (n_hoda < 30)
                 num_hd.Text = "" + n_hoda;
               else num_hd.Text = "розыгрыш окончен";
-              MakeMove((sbyte)(n_hoda), (sbyte)(MaxSuit), (sbyte)(LayoutIndex + 1), true);
+              MakeMove((sbyte)(n_hoda), (sbyte)(SuitToPlay), (sbyte)(LayoutIndex + 1), true);
               ++n_hoda;
               mousenot = true;
               if (n_hoda <= 28)
               {
-                BackgroundIndex = n_hoda;
+                SearchStart = n_hoda;
                 Resbool = false;
                 OptimizeLayout((sbyte)(n_hoda));
                 if (sRes == sRes0)
@@ -1083,7 +1083,7 @@ namespace pref6.CardGame
             {
               --n_hoda;
               ReturnMove((sbyte)(n_hoda), true, true);
-              BackgroundIndex = n_hoda;
+              SearchStart = n_hoda;
               Resbool = false;
               num_hd.Text = "текущий ход: " + (n_hoda - 1);
               mousenot = true;
@@ -1114,7 +1114,7 @@ namespace pref6.CardGame
               stop = true;
               switch_begin = false;
               menu.NullBasedArray[4].Text = "к первому ходу";
-              BackgroundIndex = n_hoda;
+              SearchStart = n_hoda;
               Resbool = false;
               OptimizeLayout((sbyte)(n_hoda));
               if (sRes == sRes0)
@@ -1165,11 +1165,11 @@ namespace pref6.CardGame
 
               hshcheyhod = cheyhod;
               HashTrump = TrumpSuit;
-              sRes0 = tablres[ScoreA].NullBasedArray[ScoreB-1].Number;
+              sRes0 = tablres[ChosenRow].NullBasedArray[ChosenColumn-1].Number;
               sRes = sRes0;
               sRes_tmp = sRes;
               chh.NullBasedArray[0] = (sbyte)(cheyhod);
-              BackgroundIndex = 1;
+              SearchStart = 1;
               Resbool = false;
               transpRasklad(true);
               num_vz.Color = Color.Green;

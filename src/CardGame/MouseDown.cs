@@ -308,19 +308,19 @@ public static void MouseDown(int x,int y,int mb){
       }
       if (Srazigrbool)
       {
-        CurrentPlayer = 1;
+        Declarer = 1;
         razigrSWE.Text = "S";
         evnts = true;
       }
       if (Wrazigrbool)
       {
-        CurrentPlayer = 2;
+        Declarer = 2;
         razigrSWE.Text = "W";
         evnts = true;
       }
       if (Erazigrbool)
       {
-        CurrentPlayer = 3;
+        Declarer = 3;
         razigrSWE.Text = "E";
         evnts = true;
       }
@@ -342,17 +342,17 @@ public static void MouseDown(int x,int y,int mb){
                 LayoutIndex += 1;
               }
         
-        if (!first_igr && ((hshMiser != Miser) || (hshigr != CurrentPlayer))) 
+        if (!first_igr && ((hshMiser != Miser) || (hshigr != Declarer))) 
           {
-            CardIndex1 = 0;
-            CardIndex2 = 0;
-            CardIndex3 = 0;
+            NodeCount = 0;
+            RecordCount = 0;
+            CollisionCount = 0;
             for (int ii = 0; ii <= 2000000; ii++)
               Array.Resize(ref table[ii], 0);                        
           }
         first_igr = false;                                                        
         hshMiser = Miser;
-        hshigr = CurrentPlayer;
+        hshigr = Declarer;
         ResarrayRaskl = false; 
         IsDealt = true;
       }
@@ -387,8 +387,8 @@ public static void MouseDown(int x,int y,int mb){
             for (int ii = 1; ii <= 4; ii++)
               if (Karta[jj].NullBasedArray[ii-1].Color == Color.Yellow) 
                 {
-                  MoveX = jj;
-                  movy = ii;
+                  ClickedRank = jj;
+                  ClickedSuit = ii;
                   not_optimkarta();
                   myhodbool = true;
                 }  
@@ -511,15 +511,15 @@ public static void MouseDown(int x,int y,int mb){
     
       if (changebool) 
         {                       
-          for (int kk = 1; kk <= MoveIndex; kk++)
+          for (int kk = 1; kk <= ColumnCount; kk++)
             for (int ii = 1; ii <= 3; ii++)
               if (tablres[ii+1].NullBasedArray[kk+1-1].Color == Color.Yellow) 
                 {
-                  tablres[ScoreA].NullBasedArray[ScoreB-1].Color = GraphABC.GraphABC.RGB(240,240,240);                  
+                  tablres[ChosenRow].NullBasedArray[ChosenColumn-1].Color = GraphABC.GraphABC.RGB(240,240,240);                  
                   tablres[ii+1].NullBasedArray[kk+1-1].Color = GraphABC.GraphABC.RGB(255,190,190);
                   evnts = true;
-                  ScoreA = ii+1;
-                  ScoreB = kk+1;  
+                  ChosenRow = ii+1;
+                  ChosenColumn = kk+1;  
                   if (!Miser) 
                     if (kk <= 4)
                       k_tmp = kk;
@@ -536,9 +536,9 @@ public static void MouseDown(int x,int y,int mb){
         {
           continRect.Visible = false;
           continRect.Color = Color.Silver;
-          CardIndex1 = 0;
-          CardIndex2 = 0;
-          CardIndex3 = 0;
+          NodeCount = 0;
+          RecordCount = 0;
+          CollisionCount = 0;
           for (int i_ = 0; i_ <= LengthOf(resultsText)-1; i_++)
             resultsText[i_].Visible = false;
           for (int i_ = 0; i_ <= 2; i_++) resultsText[i_].MoveTo(10,5+15*i_);
@@ -546,7 +546,7 @@ public static void MouseDown(int x,int y,int mb){
           txtW.Visible = true;
           txtS.Visible = true;
           txtSnosAll.Visible = false;
-          switch (CurrentPlayer)
+          switch (Declarer)
           {
             case 1: razigrSWE.Text = "S"; break;
             case 2: razigrSWE.Text = "W"; break;

@@ -38,17 +38,17 @@ namespace pref6.CardGame {
 				}
 				if (IsDealt) {
 					if (!ResarrayRaskl) {
-						for (int vza = 1; vza <= MoveIndex; vza++) {
-							for (int ight = 1; ight <= 3; ight++) {
-								if (tablres[ight + 1][vza + 1].Visible && mw && tablres[ight + 1][vza + 1].PtInside(x, y)) {
-									tablres[ight + 1][vza + 1].Color = System.Drawing.Color.Yellow;
+						for (int column = 1; column <= ColumnCount; column++) {
+							for (int leader = 1; leader <= 3; leader++) {
+								if (tablres[leader + 1][column + 1].Visible && mw && tablres[leader + 1][column + 1].PtInside(x, y)) {
+									tablres[leader + 1][column + 1].Color = System.Drawing.Color.Yellow;
 									changebool = true;
 									evnts = true;
-								} else if (tablres[ight + 1][vza + 1].Color == System.Drawing.Color.Yellow) {
+								} else if (tablres[leader + 1][column + 1].Color == System.Drawing.Color.Yellow) {
 									changebool = false;
-									if (ight == hshcheyhod && ((Miser || (TrumpSuit == 0 && vza == 5)) || (TrumpSuit > 0 && vza == TrumpSuit)))
-										tablres[ight + 1][vza + 1].Color = GraphABC.GraphABC.RGB(255, 190, 190);
-									else tablres[ight + 1][vza + 1].Color = GraphABC.GraphABC.RGB(240, 240, 240);
+									if (leader == hshcheyhod && ((Miser || (TrumpSuit == 0 && column == 5)) || (TrumpSuit > 0 && column == TrumpSuit)))
+										tablres[leader + 1][column + 1].Color = GraphABC.GraphABC.RGB(255, 190, 190);
+									else tablres[leader + 1][column + 1].Color = GraphABC.GraphABC.RGB(240, 240, 240);
 									evnts = true;
 								}
 							}

@@ -10,7 +10,7 @@ namespace pref6.CardGame
         {
             sbyte n_rasklad = default(sbyte);
             sbyte tm = default(sbyte);
-            sbyte n_cheyhod = default(sbyte);
+            sbyte n_south = default(sbyte);
             sbyte n_west = default(sbyte);
             sbyte n_east = default(sbyte);
             switch (n_hd % 3)
@@ -142,22 +142,22 @@ namespace pref6.CardGame
                 }
 
                 chh.NullBasedArray[n_hd / 3] = (sbyte)(cheyhod);
-                switch (CurrentPlayer)
+                switch (Declarer)
                 {
                     case 1:
                         switch (cheyhod)
                         {
                             case 1:
-                                CurrentScore = (CurrentScore + 1);
-                                n_cheyhod = (sbyte)(CurrentScore);
+                                DeclarerTricks = (DeclarerTricks + 1);
+                                n_south = (sbyte)(DeclarerTricks);
                                 break;
                             case 2:
-                                WestCount = (WestCount + 1);
-                                n_west = (sbyte)(WestCount);
+                                Defender1Tricks = (Defender1Tricks + 1);
+                                n_west = (sbyte)(Defender1Tricks);
                                 break;
                             case 3:
-                                BlackScore = (BlackScore + 1);
-                                n_east = (sbyte)(BlackScore);
+                                Defender2Tricks = (Defender2Tricks + 1);
+                                n_east = (sbyte)(Defender2Tricks);
                                 break;
                         }
 
@@ -166,16 +166,16 @@ namespace pref6.CardGame
                         switch (cheyhod)
                         {
                             case 1:
-                                BlackScore = (BlackScore + 1);
-                                n_cheyhod = (sbyte)(BlackScore);
+                                Defender2Tricks = (Defender2Tricks + 1);
+                                n_south = (sbyte)(Defender2Tricks);
                                 break;
                             case 2:
-                                CurrentScore = (CurrentScore + 1);
-                                n_west = (sbyte)(CurrentScore);
+                                DeclarerTricks = (DeclarerTricks + 1);
+                                n_west = (sbyte)(DeclarerTricks);
                                 break;
                             case 3:
-                                WestCount = (WestCount + 1);
-                                n_east = (sbyte)(WestCount);
+                                Defender1Tricks = (Defender1Tricks + 1);
+                                n_east = (sbyte)(Defender1Tricks);
                                 break;
                         }
 
@@ -184,16 +184,16 @@ namespace pref6.CardGame
                         switch (cheyhod)
                         {
                             case 1:
-                                WestCount = (WestCount + 1);
-                                n_cheyhod = (sbyte)(WestCount);
+                                Defender1Tricks = (Defender1Tricks + 1);
+                                n_south = (sbyte)(Defender1Tricks);
                                 break;
                             case 2:
-                                BlackScore = (BlackScore + 1);
-                                n_west = (sbyte)(BlackScore);
+                                Defender2Tricks = (Defender2Tricks + 1);
+                                n_west = (sbyte)(Defender2Tricks);
                                 break;
                             case 3:
-                                CurrentScore = (CurrentScore + 1);
-                                n_east = (sbyte)(CurrentScore);
+                                DeclarerTricks = (DeclarerTricks + 1);
+                                n_east = (sbyte)(DeclarerTricks);
                                 break;
                         }
 
@@ -213,7 +213,7 @@ namespace pref6.CardGame
                         switch (cheyhod)
                         {
                             case 1:
-                                Karta[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1].MoveTo(Width / 2 - 260 + 20 * n_cheyhod, Height - 180);
+                                Karta[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1].MoveTo(Width / 2 - 260 + 20 * n_south, Height - 180);
                                 KartaCoords[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1] = 4;
                                 break;
                             case 2:
@@ -301,19 +301,19 @@ namespace pref6.CardGame
             switch ((n_hd % 3))
             {
                 case 0:
-                    switch (CurrentPlayer)
+                    switch (Declarer)
                     {
                         case 1:
                             switch (cheyhod)
                             {
                                 case 1:
-                                    CurrentScore = (CurrentScore - 1);
+                                    DeclarerTricks = (DeclarerTricks - 1);
                                     break;
                                 case 2:
-                                    WestCount = (WestCount - 1);
+                                    Defender1Tricks = (Defender1Tricks - 1);
                                     break;
                                 case 3:
-                                    BlackScore = (BlackScore - 1);
+                                    Defender2Tricks = (Defender2Tricks - 1);
                                     break;
                             }
 
@@ -322,13 +322,13 @@ namespace pref6.CardGame
                             switch (cheyhod)
                             {
                                 case 1:
-                                    BlackScore = (BlackScore - 1);
+                                    Defender2Tricks = (Defender2Tricks - 1);
                                     break;
                                 case 2:
-                                    CurrentScore = (CurrentScore - 1);
+                                    DeclarerTricks = (DeclarerTricks - 1);
                                     break;
                                 case 3:
-                                    WestCount = (WestCount - 1);
+                                    Defender1Tricks = (Defender1Tricks - 1);
                                     break;
                             }
 
@@ -337,13 +337,13 @@ namespace pref6.CardGame
                             switch (cheyhod)
                             {
                                 case 1:
-                                    WestCount = (WestCount - 1);
+                                    Defender1Tricks = (Defender1Tricks - 1);
                                     break;
                                 case 2:
-                                    BlackScore = (BlackScore - 1);
+                                    Defender2Tricks = (Defender2Tricks - 1);
                                     break;
                                 case 3:
-                                    CurrentScore = (CurrentScore - 1);
+                                    DeclarerTricks = (DeclarerTricks - 1);
                                     break;
                             }
 
@@ -422,7 +422,7 @@ namespace pref6.CardGame
                             int reserveCount = 4;
                             for (k = 1; (k <= reserveCount); k = (k + 1))
                             {
-                                Reserve[k - 1] = OrderHistory.NullBasedArray[n_hd / 3 - 1].NullBasedArray[k - 1];
+                                SuitOrder[k - 1] = OrderHistory.NullBasedArray[n_hd / 3 - 1].NullBasedArray[k - 1];
                             }
                         }
 
@@ -498,7 +498,7 @@ namespace pref6.CardGame
                     n_rasklad1 = (sbyte)((cheyhod + 1) 
                                 % 3 + 1);
                     if ((!Miser 
-                                && (((cheyhod == CurrentPlayer) 
+                                && (((cheyhod == Declarer) 
                                     && (((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1]) > 0) 
                                     && (Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1][0] > PlayedCards[n_hd - 1].X)) 
                                     || ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) > 0) 
@@ -508,8 +508,8 @@ namespace pref6.CardGame
                                     && (PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[TrumpSuit - 1]) > 0)) 
                                     || ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) == 0) 
                                     && (PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[TrumpSuit - 1]) > 0)))))) 
-                            || ((cheyhod != CurrentPlayer) 
-                                && (n_rasklad == CurrentPlayer) 
+                            || ((cheyhod != Declarer) 
+                                && (n_rasklad == Declarer) 
                                 && (((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1]) > 0) 
                                 && (Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1][0] > PlayedCards[n_hd - 1].X) 
                                 && (PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) > 0) 
@@ -520,8 +520,8 @@ namespace pref6.CardGame
                                 && ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) > 0) 
                                 || (PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[TrumpSuit - 1]) == 0) 
                                 || (Rasklad[n_rasklad1].NullBasedArray[TrumpSuit - 1][0] < Rasklad[n_rasklad].NullBasedArray[TrumpSuit - 1][0]))))) 
-                            || ((cheyhod != CurrentPlayer) 
-                                && (n_rasklad1 == CurrentPlayer) 
+                            || ((cheyhod != Declarer) 
+                                && (n_rasklad1 == Declarer) 
                                 && (((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) > 0) 
                                 && (Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1][0] > PlayedCards[n_hd - 1].X) 
                                 && (PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1]) > 0) 
@@ -533,19 +533,19 @@ namespace pref6.CardGame
                                 || (PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[TrumpSuit - 1]) == 0) 
                                 || (Rasklad[n_rasklad].NullBasedArray[TrumpSuit - 1][0] < Rasklad[n_rasklad1].NullBasedArray[TrumpSuit - 1][0]))))))) 
                         || (Miser 
-                            && (((cheyhod == CurrentPlayer) 
+                            && (((cheyhod == Declarer) 
                                 && ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1]) == 0) 
                                 || (Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1][(PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1]) - 1)] < PlayedCards[n_hd - 1].X)) 
                                 && ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) == 0) 
                                 || (Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1][(PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) - 1)] < PlayedCards[n_hd - 1].X))) 
-                            || ((cheyhod != CurrentPlayer) 
-                                && (n_rasklad == CurrentPlayer) 
+                            || ((cheyhod != Declarer) 
+                                && (n_rasklad == Declarer) 
                                 && ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1]) == 0) 
                                 || (Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1][(PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1]) - 1)] < PlayedCards[n_hd - 1].X) 
                                 || ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) > 0) 
                                 && (Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1][(PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1]) - 1)] < Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1][(PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) - 1)])))) 
-                            || ((cheyhod != CurrentPlayer) 
-                                && (n_rasklad1 == CurrentPlayer) 
+                            || ((cheyhod != Declarer) 
+                                && (n_rasklad1 == Declarer) 
                                 && ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) == 0) 
                                 || (Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1][(PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) - 1)] < PlayedCards[n_hd - 1].X) 
                                 || ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad].NullBasedArray[cheyhod_temp - 1]) > 0) 
@@ -561,7 +561,7 @@ namespace pref6.CardGame
                     n_rasklad1 = (sbyte)((cheyhod + 1) 
                                 % 3 + 1);
                     if ((!Miser 
-                                && (((n_rasklad == CurrentPlayer) 
+                                && (((n_rasklad == Declarer) 
                                 && (((PlayedCards[n_hd - 1].Y != cheyhod_temp) 
                                 && (PlayedCards[n_hd - 1].Y != TrumpSuit)) 
                                 || ((PlayedCards[n_hd - 1].Y == cheyhod_temp) 
@@ -576,8 +576,8 @@ namespace pref6.CardGame
                                 && (PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) == 0) 
                                 && (PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[TrumpSuit - 1]) > 0) 
                                 && (PlayedCards[n_hd - 1].X < Rasklad[n_rasklad1].NullBasedArray[TrumpSuit - 1][0])))) 
-                            || ((n_rasklad != CurrentPlayer) 
-                                && (n_rasklad1 == CurrentPlayer) 
+                            || ((n_rasklad != Declarer) 
+                                && (n_rasklad1 == Declarer) 
                                 && (((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) > 0) 
                                 && (PlayedCards[n_hd - 2].X < Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1][0]) 
                                 && (((PlayedCards[n_hd - 1].Y != cheyhod_temp) 
@@ -589,8 +589,8 @@ namespace pref6.CardGame
                                 && (PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[TrumpSuit - 1]) > 0) 
                                 && ((PlayedCards[n_hd - 1].Y != TrumpSuit) 
                                 || (PlayedCards[n_hd - 1].X < Rasklad[n_rasklad1].NullBasedArray[TrumpSuit - 1][0]))))) 
-                            || ((n_rasklad != CurrentPlayer) 
-                                && (n_rasklad1 != CurrentPlayer) 
+                            || ((n_rasklad != Declarer) 
+                                && (n_rasklad1 != Declarer) 
                                 && (((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) > 0) 
                                 && (PlayedCards[n_hd - 2].X > Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1][0])) 
                                 || ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) == 0) 
@@ -601,19 +601,19 @@ namespace pref6.CardGame
                                 || ((PlayedCards[n_hd - 1].Y != cheyhod_temp) 
                                 && (PlayedCards[n_hd - 1].Y != TrumpSuit)))))) 
                         || (Miser 
-                            && (((n_rasklad == CurrentPlayer) 
+                            && (((n_rasklad == Declarer) 
                                 && (PlayedCards[n_hd - 1].Y == cheyhod_temp) 
                                 && (PlayedCards[n_hd - 1].X > PlayedCards[n_hd - 2].X) 
                                 && ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) == 0) 
                                 || (PlayedCards[n_hd - 1].X > Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1][(PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) - 1)]))) 
-                            || ((n_rasklad != CurrentPlayer) 
-                                && (n_rasklad1 == CurrentPlayer) 
+                            || ((n_rasklad != Declarer) 
+                                && (n_rasklad1 == Declarer) 
                                 && ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) == 0) 
                                 || (Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1][(PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) - 1)] < PlayedCards[n_hd - 2].X) 
                                 || ((PlayedCards[n_hd - 1].Y == cheyhod_temp) 
                                 && (Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1][(PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) - 1)] < PlayedCards[n_hd - 1].X)))) 
-                            || ((n_rasklad != CurrentPlayer) 
-                                && (n_rasklad1 != CurrentPlayer) 
+                            || ((n_rasklad != Declarer) 
+                                && (n_rasklad1 != Declarer) 
                                 && (((PlayedCards[n_hd - 1].Y == cheyhod_temp) 
                                 && (PlayedCards[n_hd - 1].X > PlayedCards[n_hd - 2].X)) 
                                 || ((PABCSystem.PABCSystem.Length(Rasklad[n_rasklad1].NullBasedArray[cheyhod_temp - 1]) > 0) 

@@ -12,52 +12,52 @@ namespace pref6.CardGame
 			FourByteBlock suitPos=new FourByteBlock();
 			if (n_hd<=24 && n_hd%3==0)
 			{
-				CardIndex1++;
+				NodeCount++;
 				hshbool=true;
 				hshR.NullBasedArray[0]=(sbyte)Program.cheyhod;
-				HashFlags=(uint)(arr.NullBasedArray[0]*Program.cheyhod);
+				HashValue=(uint)(arr.NullBasedArray[0]*Program.cheyhod);
 				pos=2;
 				for (int slot=1; slot<=4; slot++) suitPos.NullBasedArray[slot-1] = 0;
 				for (int player=1; player<=3; player++)
 				{
 					for (int suit=1; suit<=4; suit++)
 					{
-						int card, lastCard=PABCSystem.PABCSystem.Length(Program.Rasklad[player].NullBasedArray[Program.Reserve[suit-1]-1])-1;
+						int card, lastCard=PABCSystem.PABCSystem.Length(Program.Rasklad[player].NullBasedArray[Program.SuitOrder[suit-1]-1])-1;
 						for (card=0; card<=lastCard; card++)
 						{
 							Program.hshR.NullBasedArray[pos-1] = (sbyte)(Program.strmas[suit-1][suitPos.NullBasedArray[suit-1]]+8*(4-suit));
-							HashFlags += (uint)(Program.hshR.NullBasedArray[pos-1]*Program.arr.NullBasedArray[pos-1]);
+							HashValue += (uint)(Program.hshR.NullBasedArray[pos-1]*Program.arr.NullBasedArray[pos-1]);
 							pos++;
 							suitPos.NullBasedArray[suit-1] = (sbyte)(suitPos.NullBasedArray[suit-1]+1);
 						}
 					}
 				}
-				HashFlags = PABCSystem.PABCSystem.Abs(HashFlags);
+				HashValue = PABCSystem.PABCSystem.Abs(HashValue);
 				for (sbyte rest=pos; rest<=28; rest++) Program.hshR.NullBasedArray[rest-1] = 0;
-				if (!Program.ResarrayRaskl) {if (HashFlags>2000000u) HashFlags %= 2000000u; }
-				else if (HashFlags>20000000u) HashFlags %= 20000000u;
-				if (PABCSystem.PABCSystem.Length(Program.table[HashFlags])==0)
+				if (!Program.ResarrayRaskl) {if (HashValue>2000000u) HashValue %= 2000000u; }
+				else if (HashValue>20000000u) HashValue %= 20000000u;
+				if (PABCSystem.PABCSystem.Length(Program.table[HashValue])==0)
 				{
-					System.Array.Resize(ref Program.table[HashFlags], 29);
-					for (int copyIndex=1; copyIndex<=28; copyIndex++) Program.table[HashFlags][copyIndex-1] = Program.hshR.NullBasedArray[copyIndex-1];
-					CardIndex2++;
+					System.Array.Resize(ref Program.table[HashValue], 29);
+					for (int copyIndex=1; copyIndex<=28; copyIndex++) Program.table[HashValue][copyIndex-1] = Program.hshR.NullBasedArray[copyIndex-1];
+					RecordCount++;
 				}
 				else
 				{
-					for (start=1; start<PABCSystem.PABCSystem.Length(Program.table[HashFlags]) && Program.hshbool; start+=29)
+					for (start=1; start<PABCSystem.PABCSystem.Length(Program.table[HashValue]) && Program.hshbool; start+=29)
 					{
 						Program.hshbool=false;
 						for (offset=0; offset<28 && (Program.hshbool==false)==true; offset++)
 						{
-							if (!(Program.table[HashFlags][offset+start-1]==Program.hshR.NullBasedArray[offset+1-1])) Program.hshbool=true;
+							if (!(Program.table[HashValue][offset+start-1]==Program.hshR.NullBasedArray[offset+1-1])) Program.hshbool=true;
 						}
 					}
 					if (Program.hshbool==true)
 					{
-						start=PABCSystem.PABCSystem.Length(Program.table[HashFlags]);
-						System.Array.Resize(ref Program.table[HashFlags], start+29);
-						for (int copyIndex=1; copyIndex<=28; copyIndex++) Program.table[HashFlags][copyIndex-1+start] = Program.hshR.NullBasedArray[copyIndex-1];
-						CardIndex3++;
+						start=PABCSystem.PABCSystem.Length(Program.table[HashValue]);
+						System.Array.Resize(ref Program.table[HashValue], start+29);
+						for (int copyIndex=1; copyIndex<=28; copyIndex++) Program.table[HashValue][copyIndex-1+start] = Program.hshR.NullBasedArray[copyIndex-1];
+						CollisionCount++;
 					}
 				}
 			}
@@ -77,7 +77,7 @@ namespace pref6.CardGame
 			{
 				MakeMove(n_hd, Program.TrueKarta.NullBasedArray[n_hd-1][(int)move].NullBasedArray[0], Program.TrueKarta.NullBasedArray[n_hd-1][(int)move].NullBasedArray[1], false);
 				if (n_hd<=27) Program.n23.NullBasedArray[n_hd-1] = move;
-				if (Program.Resbool && n_hd<=27 && (move>0 && Program.vk.NullBasedArray[n_hd-1]==Program.CurrentPlayer && (!Program.Miser && (Program.CurrentScore == Program.sRes - (32-n_hd)/3 + 1 && otsek(n_hd) || Program.CurrentScore <= Program.sRes - (32-n_hd)/3) || Program.Miser && (Program.CurrentScore == Program.sRes - 1 && otsek(n_hd) || Program.CurrentScore >= Program.sRes)) || Program.vk.NullBasedArray[n_hd-1]!=Program.CurrentPlayer && (!Program.Miser && (Program.WestCount+Program.BlackScore == 11 - Program.sRes - (32-n_hd)/3 && otsek(n_hd) || Program.WestCount+Program.BlackScore <= 10 - Program.sRes - (32-n_hd)/3) || Program.Miser && (Program.WestCount+Program.BlackScore == 9 - Program.sRes && otsek(n_hd) || Program.WestCount+Program.BlackScore >= 10 - Program.sRes)) && (move>0 || n_hd>Program.BackgroundIndex && n_hd%3 != 1 && Program.vk.NullBasedArray[n_hd-1-1]!=Program.CurrentPlayer && Program.n23.NullBasedArray[n_hd-1-1]>0))) Program.sRbool.NullBasedArray[n_hd-1][(int)move] = false;
+				if (Program.Resbool && n_hd<=27 && (move>0 && Program.vk.NullBasedArray[n_hd-1]==Program.Declarer && (!Program.Miser && (Program.DeclarerTricks == Program.sRes - (32-n_hd)/3 + 1 && otsek(n_hd) || Program.DeclarerTricks <= Program.sRes - (32-n_hd)/3) || Program.Miser && (Program.DeclarerTricks == Program.sRes - 1 && otsek(n_hd) || Program.DeclarerTricks >= Program.sRes)) || Program.vk.NullBasedArray[n_hd-1]!=Program.Declarer && (!Program.Miser && (Program.Defender1Tricks+Program.Defender2Tricks == 11 - Program.sRes - (32-n_hd)/3 && otsek(n_hd) || Program.Defender1Tricks+Program.Defender2Tricks <= 10 - Program.sRes - (32-n_hd)/3) || Program.Miser && (Program.Defender1Tricks+Program.Defender2Tricks == 9 - Program.sRes && otsek(n_hd) || Program.Defender1Tricks+Program.Defender2Tricks >= 10 - Program.sRes)) && (move>0 || n_hd>Program.SearchStart && n_hd%3 != 1 && Program.vk.NullBasedArray[n_hd-1-1]!=Program.Declarer && Program.n23.NullBasedArray[n_hd-1-1]>0))) Program.sRbool.NullBasedArray[n_hd-1][(int)move] = false;
 				else Program.sRbool.NullBasedArray[n_hd-1][(int)move] = true;
 				if (Program.sRbool.NullBasedArray[n_hd-1][(int)move] && Program.ReturnDepth == 0)
 				{
@@ -85,7 +85,7 @@ namespace pref6.CardGame
 					Program.hsh_n.NullBasedArray[n_hd-1][(int)move] = Program.hshbool;
 					if (n_hd<=24 && n_hd%3==0)
 					{
-						hashIndex = (int)Program.HashFlags;
+						hashIndex = (int)Program.HashValue;
 						for (int copyIndex=1; copyIndex<=28; copyIndex++) record.NullBasedArray[copyIndex-1] = Program.hshR.NullBasedArray[copyIndex-1];
 					}
 					if (Program.hsh_n.NullBasedArray[n_hd-1][(int)move] || n_hd>24 || n_hd%3!=0) if (n_hd<30) OptimizeLayout((sbyte)(n_hd+1));
@@ -93,7 +93,7 @@ namespace pref6.CardGame
 				if (n_hd==30)
 				{
 					if (!Program.Resbool) Program.Resbool = true;
-					Program.sRes = Program.CurrentScore;
+					Program.sRes = Program.DeclarerTricks;
 				}
 				if (Program.IsReturn==false && Program.sRbool.NullBasedArray[n_hd-1][(int)move])
 				{
@@ -112,26 +112,26 @@ namespace pref6.CardGame
 						}
 						while (!(matched));
 						offset+=28;
-						if (Program.hsh_n.NullBasedArray[n_hd-1][(int)move]) Program.table[hashIndex][offset-1] = (sbyte)(Program.sRes-Program.CurrentScore);
-						else Program.sRes = Program.table[hashIndex][offset-1]+Program.CurrentScore;
+						if (Program.hsh_n.NullBasedArray[n_hd-1][(int)move]) Program.table[hashIndex][offset-1] = (sbyte)(Program.sRes-Program.DeclarerTricks);
+						else Program.sRes = Program.table[hashIndex][offset-1]+Program.DeclarerTricks;
 					}
 					if (n_hd<=27)
 					{
 						matched = false;
 						Program.Counter = 1;
-						if (n_hd>Program.BackgroundIndex)
+						if (n_hd>Program.SearchStart)
 						{
 							matched = true;
 							Program.Counter = n_hd-1;
-							while (Program.Counter > Program.BackgroundIndex && Program.hsh_n.NullBasedArray[Program.Counter-1][(int)n23.NullBasedArray[Program.Counter-1]]==false && ((Program.vk.NullBasedArray[Program.Counter-1]==Program.CurrentPlayer && Program.vk.NullBasedArray[Program.Counter+1-1]==Program.CurrentPlayer)|( Program.vk.NullBasedArray[Program.Counter-1]!=Program.CurrentPlayer && Program.vk.NullBasedArray[Program.Counter+1-1]!=Program.CurrentPlayer))) Program.Counter--;
-							if (Program.hsh_n.NullBasedArray[Program.Counter-1][(int)n23.NullBasedArray[Program.Counter-1]] || Program.vk.NullBasedArray[Program.Counter-1]==Program.CurrentPlayer && Program.vk.NullBasedArray[Program.Counter+1-1]==Program.CurrentPlayer || Program.vk.NullBasedArray[Program.Counter-1]!=Program.CurrentPlayer && Program.vk.NullBasedArray[Program.Counter+1-1]!=Program.CurrentPlayer) matched = false;
+							while (Program.Counter > Program.SearchStart && Program.hsh_n.NullBasedArray[Program.Counter-1][(int)n23.NullBasedArray[Program.Counter-1]]==false && ((Program.vk.NullBasedArray[Program.Counter-1]==Program.Declarer && Program.vk.NullBasedArray[Program.Counter+1-1]==Program.Declarer)|( Program.vk.NullBasedArray[Program.Counter-1]!=Program.Declarer && Program.vk.NullBasedArray[Program.Counter+1-1]!=Program.Declarer))) Program.Counter--;
+							if (Program.hsh_n.NullBasedArray[Program.Counter-1][(int)n23.NullBasedArray[Program.Counter-1]] || Program.vk.NullBasedArray[Program.Counter-1]==Program.Declarer && Program.vk.NullBasedArray[Program.Counter+1-1]==Program.Declarer || Program.vk.NullBasedArray[Program.Counter-1]!=Program.Declarer && Program.vk.NullBasedArray[Program.Counter+1-1]!=Program.Declarer) matched = false;
 						}
 						if (matched)
 						{
 							pos = (sbyte)Program.Counter;
-							while (Program.n23.NullBasedArray[pos-1]==0 && pos > Program.BackgroundIndex && Program.hsh_n.NullBasedArray[pos-1-1][(int)n23.NullBasedArray[pos-1-1]]==false && ((Program.vk.NullBasedArray[pos-1]==Program.CurrentPlayer && Program.vk.NullBasedArray[pos-1-1]==Program.CurrentPlayer)|( Program.vk.NullBasedArray[pos-1]!=Program.CurrentPlayer && Program.vk.NullBasedArray[pos-1-1]!=Program.CurrentPlayer))) pos--;
+							while (Program.n23.NullBasedArray[pos-1]==0 && pos > Program.SearchStart && Program.hsh_n.NullBasedArray[pos-1-1][(int)n23.NullBasedArray[pos-1-1]]==false && ((Program.vk.NullBasedArray[pos-1]==Program.Declarer && Program.vk.NullBasedArray[pos-1-1]==Program.Declarer)|( Program.vk.NullBasedArray[pos-1]!=Program.Declarer && Program.vk.NullBasedArray[pos-1-1]!=Program.Declarer))) pos--;
 							if (Program.n23.NullBasedArray[pos-1]>0)
-							 if ((Program.vk.NullBasedArray[n_hd-1]!=Program.CurrentPlayer && (Program.Miser==false && Program.sRes<=Program.sR.NullBasedArray[pos-1] || Program.Miser==true && Program.sRes>=Program.sR.NullBasedArray[pos-1]) || Program.vk.NullBasedArray[n_hd-1]==Program.CurrentPlayer && (Program.Miser==false && Program.sRes>=Program.sR.NullBasedArray[pos-1] || Program.Miser==true && Program.sRes<=Program.sR.NullBasedArray[pos-1])))
+							 if ((Program.vk.NullBasedArray[n_hd-1]!=Program.Declarer && (Program.Miser==false && Program.sRes<=Program.sR.NullBasedArray[pos-1] || Program.Miser==true && Program.sRes>=Program.sR.NullBasedArray[pos-1]) || Program.vk.NullBasedArray[n_hd-1]==Program.Declarer && (Program.Miser==false && Program.sRes>=Program.sR.NullBasedArray[pos-1] || Program.Miser==true && Program.sRes<=Program.sR.NullBasedArray[pos-1])))
 							{
 								Program.IsReturn=true;
 								Program.ReturnDepth = n_hd-Program.Counter;
@@ -141,7 +141,7 @@ namespace pref6.CardGame
 					}
 					if (Program.IsReturn==false)
 					{
-						if (move==0 || Program.vk.NullBasedArray[n_hd-1]==Program.CurrentPlayer && (Program.Miser==false && Program.sR.NullBasedArray[n_hd-1]<Program.sRes || Program.Miser==true && Program.sR.NullBasedArray[n_hd-1]>Program.sRes) || Program.vk.NullBasedArray[n_hd-1]!=Program.CurrentPlayer && (Program.Miser==false && Program.sR.NullBasedArray[n_hd-1]>Program.sRes || Program.Miser==true && Program.sR.NullBasedArray[n_hd-1]<Program.sRes)) Program.sR.NullBasedArray[n_hd-1] = (sbyte)Program.sRes;
+						if (move==0 || Program.vk.NullBasedArray[n_hd-1]==Program.Declarer && (Program.Miser==false && Program.sR.NullBasedArray[n_hd-1]<Program.sRes || Program.Miser==true && Program.sR.NullBasedArray[n_hd-1]>Program.sRes) || Program.vk.NullBasedArray[n_hd-1]!=Program.Declarer && (Program.Miser==false && Program.sR.NullBasedArray[n_hd-1]>Program.sRes || Program.Miser==true && Program.sR.NullBasedArray[n_hd-1]<Program.sRes)) Program.sR.NullBasedArray[n_hd-1] = (sbyte)Program.sRes;
 					}
 				}
 				if (move==moveCount-1 && Program.IsReturn==false)
@@ -234,7 +234,7 @@ namespace pref6.CardGame
 					else
 					{
 						MakeMove((sbyte)Program.n_hoda, currentSuit, (sbyte)(card+1), false);
-						Program.BackgroundIndex = Program.n_hoda+1;
+						Program.SearchStart = Program.n_hoda+1;
 						Program.Resbool = false;
 						OptimizeLayout((sbyte)(Program.n_hoda+1));
 						if (Program.sRes==Program.sRes_tmp)
@@ -312,7 +312,7 @@ namespace pref6.CardGame
 					{
 						Program.cheyhod = player;
 						Program.chh.NullBasedArray[0] = (sbyte)player;
-						Program.BackgroundIndex = 1;
+						Program.SearchStart = 1;
 						Program.Resbool=false;
 						transpRasklad(true);
 						OptimizeLayout(1);
@@ -328,7 +328,7 @@ namespace pref6.CardGame
 								{
 									MakeMove(1, (sbyte)suit, (sbyte)(card+1), false);
 									Program.Resbool=false;
-									Program.BackgroundIndex = 2;
+									Program.SearchStart = 2;
 									OptimizeLayout(2);
 									Program.summsResF[firstMove]=Program.summsResF[firstMove]+Program.sRes;
 									Program.summcountF[firstMove].NullBasedArray[Program.sRes-0] = Program.summcountF[firstMove].NullBasedArray[Program.sRes-0]+1;
