@@ -55,7 +55,7 @@ namespace pref6.CardGame
     public static IntVector40 arr = new IntVector40();
     public static uint HashValue;
     public static int shift, Counter, SearchStart, ReturnDepth, NodeCount, RecordCount, CollisionCount;
-    public static bool TryHigherCards, hshbool, IsReturn, Resbool, alphaHash;
+    public static bool TryHigherCards, hshbool, IsReturn, Resbool;
 
     // all layouts for S
     public static SByteVector30 u = new SByteVector30(), num = new SByteVector30();

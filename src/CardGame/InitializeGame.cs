@@ -8,7 +8,6 @@ namespace pref6.CardGame
   {
     public static void InitializeGame()
     {
-          bool tq= true;
           GraphABC.GraphABC.SetWindowSize(1200, 700);
           GraphABC.GraphABC.CenterWindow();
           GraphABC.GraphABC.MaximizeWindow();
@@ -378,7 +377,6 @@ namespace pref6.CardGame
             menubool.NullBasedArray[k - 1] = false;
           ReturnDepth = 0;
           oprKartaHod = false;
-          alphaHash = false;
 
           ABCObjects.ABCObjects.RedrawObjects();
       GraphABC.GraphABC.OnMouseDown = MouseDown;
@@ -595,7 +593,7 @@ namespace pref6.CardGame
                   if (snos[0].NullBasedArray[0] == h && snos[0].NullBasedArray[1] == k ||
                       snos[1].NullBasedArray[0] == h && snos[1].NullBasedArray[1] == k)
                     Unseen = false;
-                  for (MoveIndexFirst = 0; MoveIndexFirst <= Rasklad[1].NullBasedArray[h-1].Length - 1 && tq & Unseen; ++MoveIndexFirst)
+                  for (MoveIndexFirst = 0; MoveIndexFirst <= Rasklad[1].NullBasedArray[h-1].Length - 1 && Unseen; ++MoveIndexFirst)
                     if (Rasklad[1].NullBasedArray[h-1][MoveIndexFirst] == k)
                       Unseen = false;
                   if (Unseen)
@@ -866,8 +864,7 @@ namespace pref6.CardGame
               for (int k = 1; k <= 5; ++k)
                 tablres[k].NullBasedArray[0].Visible = true;
               ABCObjects.ABCObjects.RedrawObjects();
-              int trumpCount = ColumnCount;
-              for (int k = 1; k <= trumpCount; ++k)
+              for (int k = 1; k <= ColumnCount; ++k)
               {
                 if (!Miser)
                 {

@@ -10,7 +10,6 @@ private static int LengthOf(Array arr){
 }
 
 public static void MouseDown(int x,int y,int mb){
-  var ky = true;
   if (mb==1)  
     if (!IsDealt){
       int a;
@@ -532,7 +531,7 @@ public static void MouseDown(int x,int y,int mb){
           changebool = false;
         }
         
-      if (continRect.Visible && ky && (continRect.Color == Color.LightGray))
+      if (continRect.Visible && (continRect.Color == Color.LightGray))
         {
           continRect.Visible = false;
           continRect.Color = Color.Silver;

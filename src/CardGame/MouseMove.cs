@@ -5,13 +5,12 @@ using System.Drawing;
 namespace pref6.CardGame {
 	public partial class Program {
 		public static void MouseMove(int x, int y, int mb) {
-			bool mw = true;
 			if (mb == 0) {
 				ClickFlag = false;
 				if (stop && !mousenot && (!movearrow[1].Visible || !movearrow[1].PtInside(x, y)) && (!movearrow[2].Visible || !movearrow[2].PtInside(x, y)) && (!movearrow[3].Visible || !movearrow[3].PtInside(x, y)) && (!movearrow[0].Visible || !movearrow[0].PtInside(x, y))) {
 					for (int karta = 1; karta <= 8; karta++) {
 						for (int numkarta = 1; numkarta <= 4; numkarta++) {
-							if (KartaHod[karta][numkarta] && mw && Karta[karta][numkarta].PtInside(x, y)) {
+							if (KartaHod[karta][numkarta] && Karta[karta][numkarta].PtInside(x, y)) {
 								if (KartaColor[karta][numkarta])
 									Karta[karta][numkarta].Color = GraphABC.GraphABC.RGB(200, 245, 200);
 								else Karta[karta][numkarta].Color = GraphABC.GraphABC.RGB(245, 240, 240);
@@ -40,7 +39,7 @@ namespace pref6.CardGame {
 					if (!ResarrayRaskl) {
 						for (int column = 1; column <= ColumnCount; column++) {
 							for (int leader = 1; leader <= 3; leader++) {
-								if (tablres[leader + 1][column + 1].Visible && mw && tablres[leader + 1][column + 1].PtInside(x, y)) {
+								if (tablres[leader + 1][column + 1].Visible && tablres[leader + 1][column + 1].PtInside(x, y)) {
 									tablres[leader + 1][column + 1].Color = System.Drawing.Color.Yellow;
 									changebool = true;
 									evnts = true;
@@ -54,7 +53,7 @@ namespace pref6.CardGame {
 							}
 						}
 					}
-					if (((!ResarrayRaskl && !mousenot) && mw && stop) && x >= 10 && x <= 315 && y >= Height - 235 && y <= Height - 210) {
+					if (((!ResarrayRaskl && !mousenot) && stop) && x >= 10 && x <= 315 && y >= Height - 235 && y <= Height - 210) {
 						menubool[0] = true;
 						menu[0].Color = System.Drawing.Color.White;
 						menu[0].TextScale = 0.9;
@@ -65,7 +64,7 @@ namespace pref6.CardGame {
 						menu[0].TextScale = 0.8;
 						evnts = true;
 					}
-					if ((!ResarrayRaskl && n_hoda <= 30) && mw && stop && x >= 10 && x <= 315 && y > Height - 210 && y <= Height - 185) {
+					if ((!ResarrayRaskl && n_hoda <= 30) && stop && x >= 10 && x <= 315 && y > Height - 210 && y <= Height - 185) {
 						menubool[1] = true;
 						menu[1].Color = System.Drawing.Color.White;
 						menu[1].TextScale = 0.9;
@@ -76,7 +75,7 @@ namespace pref6.CardGame {
 						menu[1].TextScale = 0.8;
 						evnts = true;
 					}
-					if ((!ResarrayRaskl) && n_hoda <= 30 && !mousenot && ((stop && !switch_end) || (!stop && mw && switch_end)) && x >= 10 && x <= 315 && y > Height - 185 && y <= Height - 160) {
+					if ((!ResarrayRaskl) && n_hoda <= 30 && !mousenot && ((stop && !switch_end) || (!stop && switch_end)) && x >= 10 && x <= 315 && y > Height - 185 && y <= Height - 160) {
 						menubool[2] = true;
 						menu[2].Color = System.Drawing.Color.White;
 						menu[2].TextScale = 0.9;
@@ -87,7 +86,7 @@ namespace pref6.CardGame {
 						menu[2].TextScale = 0.8;
 						evnts = true;
 					}
-					if ((!ResarrayRaskl && n_hoda > 1 && !mousenot) && mw && stop && x >= 10 && x <= 315 && y > Height - 160 && y <= Height - 135) {
+					if ((!ResarrayRaskl && n_hoda > 1 && !mousenot) && stop && x >= 10 && x <= 315 && y > Height - 160 && y <= Height - 135) {
 						menubool[3] = true;
 						menu[3].Color = System.Drawing.Color.White;
 						menu[3].TextScale = 0.9;
@@ -98,7 +97,7 @@ namespace pref6.CardGame {
 						menu[3].TextScale = 0.8;
 						evnts = true;
 					}
-					if ((!ResarrayRaskl && n_hoda > 1 && !mousenot) && ((stop && !switch_begin) || (!stop && mw && switch_begin))
+					if ((!ResarrayRaskl && n_hoda > 1 && !mousenot) && ((stop && !switch_begin) || (!stop && switch_begin))
 						   && x >= 10 && x <= 315 && y > Height - 135 && y <= Height - 110) {
 						menubool[4] = true;
 						menu[4].Color = System.Drawing.Color.White;
@@ -110,7 +109,7 @@ namespace pref6.CardGame {
 						menu[4].TextScale = 0.8;
 						evnts = true;
 					}
-					if ((!ResarrayRaskl && !mousenot) && mw && stop && x >= 10 && x <= 315 && y > Height - 110 && y <= Height - 85) {
+					if ((!ResarrayRaskl && !mousenot) && stop && x >= 10 && x <= 315 && y > Height - 110 && y <= Height - 85) {
 						menubool[5] = true;
 						menu[5].Color = System.Drawing.Color.White;
 						menu[5].TextScale = 0.9;
@@ -121,7 +120,7 @@ namespace pref6.CardGame {
 						menu[5].TextScale = 0.8;
 						evnts = true;
 					}
-					if ((!ResarrayRaskl && !mousenot) && mw && stop && x >= 10 && x <= 315 && y > Height - 85 && y <= Height - 60) {
+					if ((!ResarrayRaskl && !mousenot) && stop && x >= 10 && x <= 315 && y > Height - 85 && y <= Height - 60) {
 						menubool[6] = true;
 						menu[6].Color = System.Drawing.Color.White;
 						menu[6].TextScale = 0.9;
@@ -132,7 +131,7 @@ namespace pref6.CardGame {
 						menu[6].TextScale = 0.8;
 						evnts = true;
 					}
-					if ((!ResarrayRaskl && !mousenot && n_hoda == 1) && mw && stop && x >= 10 && x <= 315 && y > Height - 60 && y <= Height - 34) {
+					if ((!ResarrayRaskl && !mousenot && n_hoda == 1) && stop && x >= 10 && x <= 315 && y > Height - 60 && y <= Height - 34) {
 						menubool[7] = true;
 						menu[7].Color = System.Drawing.Color.White;
 						menu[7].TextScale = 0.9;
@@ -143,7 +142,7 @@ namespace pref6.CardGame {
 						menu[7].TextScale = 0.8;
 						evnts = true;
 					}
-					if (ResarrayRaskl && mw && continRect.Visible) {
+					if (ResarrayRaskl && continRect.Visible) {
 						if (continRect.PtInside(x, y)) continRect.Color = System.Drawing.Color.LightGray;
 						else continRect.Color = System.Drawing.Color.Silver;
 						evnts = true;
@@ -319,12 +318,12 @@ namespace pref6.CardGame {
 						evnts = true;
 					}
 					if (gotovo) {
-						if (gotovoRect.PtInside(x, y) && mw && gotovoRect.Visible) gotovoRect.Color = System.Drawing.Color.LightGray;
+						if (gotovoRect.PtInside(x, y) && gotovoRect.Visible) gotovoRect.Color = System.Drawing.Color.LightGray;
 						else gotovoRect.Color = System.Drawing.Color.Silver;
 						evnts = true;
 					}
 					if (gotovoAll) {
-						if (allrasklRect.PtInside(x, y) && mw && allrasklRect.Visible) allrasklRect.Color = System.Drawing.Color.LightGray;
+						if (allrasklRect.PtInside(x, y) && allrasklRect.Visible) allrasklRect.Color = System.Drawing.Color.LightGray;
 						else allrasklRect.Color = System.Drawing.Color.Silver;
 						evnts = true;
 					}

@@ -204,8 +204,7 @@ namespace pref6.CardGame
                 {
                     PABCSystem.PABCSystem.Sleep(300);
                     int j;
-                    int count = 3;
-                    for (j = 1; (j <= count); j = (j + 1))
+                    for (j = 1; (j <= 3); j = (j + 1))
                     {
                         Karta[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1].Color = System.Drawing.Color.LightGray;
                         Karta[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1].BorderColor = System.Drawing.Color.Black;
@@ -356,8 +355,7 @@ namespace pref6.CardGame
                     if (vis)
                     {
                         int j;
-                        int count = 3;
-                        for (j = 1; (j <= count); j = (j + 1))
+                        for (j = 1; (j <= 3); j = (j + 1))
                         {
                             Karta[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1].Color = GraphABC.GraphABC.RGB(245, 240, 240);
                             Karta[PlayedCards[n_hd - j].X].NullBasedArray[PlayedCards[n_hd - j].Y - 1].BorderColor = System.Drawing.Color.Brown;
@@ -419,8 +417,7 @@ namespace pref6.CardGame
                         if ((n_hd <= 27))
                         {
                             int k;
-                            int reserveCount = 4;
-                            for (k = 1; (k <= reserveCount); k = (k + 1))
+                            for (k = 1; (k <= 4); k = (k + 1))
                             {
                                 SuitOrder[k - 1] = OrderHistory.NullBasedArray[n_hd / 3 - 1].NullBasedArray[k - 1];
                             }
