@@ -346,7 +346,7 @@ public sealed partial class BoolVector4 : IEnumerable, IEnumerable<bool>
       return a;
     }
 
-   [IndexerName("index")] internal bool this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
+   [IndexerName("index")] internal bool this[int param] { get => this.NullBasedArray[param]; set => this.NullBasedArray[param] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -506,7 +506,7 @@ public sealed partial class BoolVector8 : IEnumerable, IEnumerable<bool>
       return a;
     }
 
-   [IndexerName("index")] internal bool this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
+   [IndexerName("index")] internal bool this[int param] { get => this.NullBasedArray[param]; set => this.NullBasedArray[param] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -546,7 +546,7 @@ public sealed partial class RectangleVector3 : IEnumerable, IEnumerable<ABCObjec
       return a;
     }
 
-   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
+   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param]; set => this.NullBasedArray[param] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -586,7 +586,7 @@ public sealed partial class RectangleVector2 : IEnumerable, IEnumerable<ABCObjec
       return a;
     }
 
-   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
+   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param]; set => this.NullBasedArray[param] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -626,7 +626,7 @@ public sealed partial class RectangleVector5 : IEnumerable, IEnumerable<ABCObjec
       return a;
     }
 
-   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
+   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param]; set => this.NullBasedArray[param] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -666,7 +666,7 @@ public sealed partial class RectangleVector8 : IEnumerable, IEnumerable<ABCObjec
       return a;
     }
 
-   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
+   [IndexerName("index")] internal ABCObjects.RectangleABC this[int param] { get => this.NullBasedArray[param]; set => this.NullBasedArray[param] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 
@@ -746,7 +746,7 @@ public sealed partial class PolygonVector4 : IEnumerable, IEnumerable<ABCObjects
       return a;
     }
 
-   [IndexerName("index")] internal ABCObjects.RegularPolygonABC this[int param] { get => this.NullBasedArray[param - 0]; set => this.NullBasedArray[param - 0] = value; }
+   [IndexerName("index")] internal ABCObjects.RegularPolygonABC this[int param] { get => this.NullBasedArray[param]; set => this.NullBasedArray[param] = value; }
 
    public System.Collections.IEnumerator GetEnumerator() => ((IEnumerable) this.NullBasedArray).GetEnumerator();
 

@@ -127,7 +127,7 @@ namespace pref6.CardGame
           for (int k = 1; k <= 3; ++k)
           {
             numberofkarta.NullBasedArray[k-1] = 0;
-            moveofkarta.NullBasedArray[k-0] = false;
+            moveofkarta.NullBasedArray[k] = false;
           }
           num_vz = new ABCObjects.TextABC(gr.NullBasedArray[0].Left + 35, Height - 220, 20, "" + sRes, Color.Black);
           num_vz.Color = Color.Green;
@@ -167,27 +167,27 @@ namespace pref6.CardGame
           kozText.Color = Color.Black;
           for (int k = 0; k <= 4; ++k)
           {
-            kozMast.NullBasedArray[k + 1 - 1] = new ABCObjects.RectangleABC(Width - 348 + 33 * k, Height - 190, 35, 35, Color.LightGray);
-            kozMast.NullBasedArray[k + 1 - 1].BorderColor = Color.Black;
-            kozMast.NullBasedArray[k + 1 - 1].BorderWidth = 2;
+            kozMast.NullBasedArray[k] = new ABCObjects.RectangleABC(Width - 348 + 33 * k, Height - 190, 35, 35, Color.LightGray);
+            kozMast.NullBasedArray[k].BorderColor = Color.Black;
+            kozMast.NullBasedArray[k].BorderWidth = 2;
             if (k < 4)
-              kozMast.NullBasedArray[k + 1 - 1].TextScale = 0.9;
-            else kozMast.NullBasedArray[k + 1 - 1].TextScale = 0.7;
-            switch (k - 0)
+              kozMast.NullBasedArray[k].TextScale = 0.9;
+            else kozMast.NullBasedArray[k].TextScale = 0.7;
+            switch (k)
             {
               case 0:
               case 1:
-                kozMast.NullBasedArray[k + 1 - 1].FontColor = Color.Black;
+                kozMast.NullBasedArray[k].FontColor = Color.Black;
                 break;
               case 2:
               case 3:
-                kozMast.NullBasedArray[k + 1 - 1].FontColor = Color.Red;
+                kozMast.NullBasedArray[k].FontColor = Color.Red;
                 break;
               case 4:
-                kozMast.NullBasedArray[k + 1 - 1].FontColor = Color.Brown;
+                kozMast.NullBasedArray[k].FontColor = Color.Brown;
                 break;
             }
-            kozMast.NullBasedArray[k + 1 - 1].Visible = false;
+            kozMast.NullBasedArray[k].Visible = false;
           }
           kozMast.NullBasedArray[0].Text = "♠";
           kozMast.NullBasedArray[1].Text = "♣";
@@ -313,11 +313,11 @@ namespace pref6.CardGame
           tablres[5].NullBasedArray[0].Text = "E";
           for (int k = 0; k <= 3; ++k)
           {
-            movearrow.NullBasedArray[k - 0] = new ABCObjects.RegularPolygonABC(100, 100, 23, 3, System.Drawing.Color.Yellow);
-            movearrow.NullBasedArray[k - 0].BorderWidth = 2;
-            movearrow.NullBasedArray[k - 0].BorderColor = Color.Brown;
-            movearrow.NullBasedArray[k - 0].TextScale = 0.5;
-            movearrow.NullBasedArray[k - 0].Visible = false;
+            movearrow.NullBasedArray[k] = new ABCObjects.RegularPolygonABC(100, 100, 23, 3, System.Drawing.Color.Yellow);
+            movearrow.NullBasedArray[k].BorderWidth = 2;
+            movearrow.NullBasedArray[k].BorderColor = Color.Brown;
+            movearrow.NullBasedArray[k].TextScale = 0.5;
+            movearrow.NullBasedArray[k].Visible = false;
           }
           movearrow.NullBasedArray[0].Text = "N";
           movearrow.NullBasedArray[3].Text = "E";
@@ -423,7 +423,7 @@ namespace pref6.CardGame
             kozRect.MoveTo(Width - 348, Height - 230);
             kozText.MoveTo(Width - 214, Height + kozText_sh - 250);
             for (int k = 0; k <= 4; ++k)
-              kozMast.NullBasedArray[k + 1 - 1].MoveTo(Width - 348 + 33 * k, Height - 190);
+              kozMast.NullBasedArray[k].MoveTo(Width - 348 + 33 * k, Height - 190);
             moveLabel.MoveTo(Width - 348, Height - 145);
             hoditSWE.MoveTo(Width - 271, Height - 155);
             for (int k = 1; k <= 3; ++k)
@@ -628,7 +628,7 @@ namespace pref6.CardGame
               {
                 summsRes.NullBasedArray[k-1] = 0;
                 for (int h = 0; h <= 10; ++h)
-                  summcount.NullBasedArray[k-1].NullBasedArray[h - 0] = 0;
+                  summcount.NullBasedArray[k-1].NullBasedArray[h] = 0;
               }
               raskl_count = 0;
               Array.Resize(ref resultsText, 4);
@@ -653,13 +653,13 @@ namespace pref6.CardGame
               {
                 summsResF[k] = 0;
                 for (int h = 0; h <= 10; ++h)
-                  summcountF[k].NullBasedArray[h - 0] = 0;
+                  summcountF[k].NullBasedArray[h] = 0;
               }
               Array.Resize(ref table, 20000001);
               for (int k = 0; k <= 20000000; ++k)
                 table[k] = new sbyte [0];
               for (int k = 0; k <= 9; k++)
-                u.NullBasedArray[k - 0] = 10;
+                u.NullBasedArray[k] = 10;
 
 
               VseRaskl(0);
@@ -755,10 +755,10 @@ namespace pref6.CardGame
                     MoveIndexFirst = 1;
                     for (int z = 0; z <= 10; ++z)
                     {
-                      if (summcountF[LayoutIndex].NullBasedArray[z - 0] > 0)
+                      if (summcountF[LayoutIndex].NullBasedArray[z] > 0)
                       {
                         Array.Resize(ref resultsText, resultsText.Length + 1);
-                        resultsText[resultsText.Length - 1] = new ABCObjects.TextABC(10 + list_w, 20 * list_h - 5 + 10 * list_hZ, 10, "раскладов: " + summcountF[LayoutIndex].NullBasedArray[z - 0] + " взяток: " + z, Color.Black);
+                        resultsText[resultsText.Length - 1] = new ABCObjects.TextABC(10 + list_w, 20 * list_h - 5 + 10 * list_hZ, 10, "раскладов: " + summcountF[LayoutIndex].NullBasedArray[z] + " взяток: " + z, Color.Black);
                         list_h = list_h + 1;
                         MoveIndexFirst = MoveIndexFirst + 1;
                       }
@@ -805,10 +805,10 @@ namespace pref6.CardGame
                 MoveIndexFirst = 1;
                 for (int z = 0; z <= 10; ++z)
                 {
-                  if (summcount.NullBasedArray[k-1].NullBasedArray[z - 0] > 0)
+                  if (summcount.NullBasedArray[k-1].NullBasedArray[z] > 0)
                   {
                     Array.Resize(ref resultsText, resultsText.Length + 1);
-                    resultsText[resultsText.Length - 1] = new ABCObjects.TextABC(10 + list_w, 20 * list_h - 5 + 10 * list_hZ, 10, "раскладов: " + summcount.NullBasedArray[k-1].NullBasedArray[z - 0] + " взяток: " + z, Color.Black);
+                    resultsText[resultsText.Length - 1] = new ABCObjects.TextABC(10 + list_w, 20 * list_h - 5 + 10 * list_hZ, 10, "раскладов: " + summcount.NullBasedArray[k-1].NullBasedArray[z] + " взяток: " + z, Color.Black);
                     list_h = list_h + 1;
                     MoveIndexFirst = MoveIndexFirst + 1;
                   }
@@ -870,7 +870,7 @@ namespace pref6.CardGame
                 {
                   if (k < 5) TrumpSuit = k; else TrumpSuit = 0;
                 }
-                tablres[1].NullBasedArray[k + 1 - 1].Visible = true;
+                tablres[1].NullBasedArray[k].Visible = true;
                 for (int h = 1; h <= 3; ++h)
                 {
                   cheyhod = h;
@@ -881,13 +881,13 @@ namespace pref6.CardGame
                   if ((Miser || (k == HashTrump || k == 5 && HashTrump == 0)) && h == hshcheyhod)
                   {
                     sRes0 = sRes;
-                    tablres[h + 1].NullBasedArray[k + 1 - 1].Color = GraphABC.GraphABC.RGB(255, 190, 190);
+                    tablres[h + 1].NullBasedArray[k].Color = GraphABC.GraphABC.RGB(255, 190, 190);
                     ChosenRow = h + 1;
                     ChosenColumn = k + 1;
                   }
-                  else tablres[h + 1].NullBasedArray[k + 1 - 1].Color = GraphABC.GraphABC.RGB(240, 240, 240);
-                  tablres[h + 1].NullBasedArray[k + 1 - 1].Number = sRes;
-                  tablres[h + 1].NullBasedArray[k + 1 - 1].Visible = true;
+                  else tablres[h + 1].NullBasedArray[k].Color = GraphABC.GraphABC.RGB(240, 240, 240);
+                  tablres[h + 1].NullBasedArray[k].Number = sRes;
+                  tablres[h + 1].NullBasedArray[k].Visible = true;
                   ABCObjects.ABCObjects.RedrawObjects();
                 }
               }
@@ -933,7 +933,7 @@ namespace pref6.CardGame
               if (n_hoda <= 30)
               {
                 MustFollow = false;
-                switch (n_hoda % 3 - 0)
+                switch (n_hoda % 3)
                 {
                   case 1:
                     PlayerToMove = cheyhod;
@@ -995,7 +995,7 @@ namespace pref6.CardGame
             }
             if (myhodbool)
             {
-              switch (n_hoda % 3 - 0)
+              switch (n_hoda % 3)
               {
                 case 1:
                   PlayerToMove = cheyhod;
@@ -1197,7 +1197,7 @@ namespace pref6.CardGame
 
               if (!Miser)
               {
-                switch (TrumpSuit - 0)
+                switch (TrumpSuit)
                 {
                   case 1:
                     kozText.Text = "♠";

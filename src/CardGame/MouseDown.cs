@@ -17,7 +17,7 @@ public static void MouseDown(int x,int y,int mb){
         for(int j = 1; j <= 4; j++){
           if (Karta[k].NullBasedArray[j-1].Color == Color.Yellow)
             for(int jj = 0; jj <= 3; jj++){             
-              if (moveofkarta.NullBasedArray[jj-0] && movearrow.NullBasedArray[jj].Visible){
+              if (moveofkarta.NullBasedArray[jj] && movearrow.NullBasedArray[jj].Visible){
                 if ((KartaCoords[k].NullBasedArray[j-1] > 0) && (KartaCoords[k].NullBasedArray[j-1] < 8)) {                  
                   numberofkarta.NullBasedArray[KartaCoords[k].NullBasedArray[j-1] - 1] -= 1;
                   a = 0;
@@ -200,7 +200,7 @@ public static void MouseDown(int x,int y,int mb){
                       fullraskl = false;
                     } 
                 
-                moveofkarta.NullBasedArray[jj-0] = false;
+                moveofkarta.NullBasedArray[jj] = false;
                 evnts = true;
               }
             }
@@ -512,10 +512,10 @@ public static void MouseDown(int x,int y,int mb){
         {                       
           for (int kk = 1; kk <= ColumnCount; kk++)
             for (int ii = 1; ii <= 3; ii++)
-              if (tablres[ii+1].NullBasedArray[kk+1-1].Color == Color.Yellow) 
+              if (tablres[ii+1].NullBasedArray[kk].Color == Color.Yellow) 
                 {
                   tablres[ChosenRow].NullBasedArray[ChosenColumn-1].Color = GraphABC.GraphABC.RGB(240,240,240);                  
-                  tablres[ii+1].NullBasedArray[kk+1-1].Color = GraphABC.GraphABC.RGB(255,190,190);
+                  tablres[ii+1].NullBasedArray[kk].Color = GraphABC.GraphABC.RGB(255,190,190);
                   evnts = true;
                   ChosenRow = ii+1;
                   ChosenColumn = kk+1;  
