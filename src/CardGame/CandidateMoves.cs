@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using PABCSystem;
 
 namespace pref6.CardGame
 {

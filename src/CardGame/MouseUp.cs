@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-using System.Numerics;
 
 
 namespace pref6.CardGame
