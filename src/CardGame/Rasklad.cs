@@ -39,12 +39,12 @@ namespace pref6.CardGame
       for (int suit = 1; suit <= 4; suit++)
         n += PABCSystem.PABCSystem.Length(Rasklad[player].NullBasedArray[suit - 1]);
       int step = 55;
-      int perRow = (right - left + 5) / 55;
+      int perRow = (right - left + 5) / step;
       if (player == 1)
       {
         perRow = Math.Max(n, 1);
         if (n > 1)
-          step = Math.Min(55, (right - left - 50) / (n - 1));
+          step = Math.Min(step, (right - left - 50) / (n - 1));
       }
       int x0 = left + (right - left - 50 - step * (Math.Min(n, perRow) - 1)) / 2;
       int i = 0;
